@@ -1,4 +1,3 @@
-using ZombiePixels4.Enemies;
 
 namespace ZombiePixels4
 {

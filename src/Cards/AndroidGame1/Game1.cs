@@ -1159,7 +1159,7 @@ namespace Sample
                             Exit();
                     }
                         //Press UP
-                    else if (key.IsKeyDown(Keys.Up) && prevKey.IsKeyUp(Keys.Up) || pads[i].IsButtonDown(Buttons.DPadUp) && prevpad[i].IsButtonUp(Buttons.DPadUp) || pads[i].IsButtonDown(Buttons.LeftThumbstickUp) && prevpad[i].IsButtonUp(Buttons.LeftThumbstickUp))
+                    else if (key.IsKeyDown(Keys.Up) && prevKey.IsKeyUp(Keys.Up) && i == 0 || pads[i].IsButtonDown(Buttons.DPadUp) && prevpad[i].IsButtonUp(Buttons.DPadUp) || pads[i].IsButtonDown(Buttons.LeftThumbstickUp) && prevpad[i].IsButtonUp(Buttons.LeftThumbstickUp))
                     {
                         if (titleScreenNum != 0)
                         {
@@ -1168,7 +1168,7 @@ namespace Sample
                         }
                     }
                         //Press DOWN
-                    else if (key.IsKeyDown(Keys.Down) && prevKey.IsKeyUp(Keys.Down) || pads[i].IsButtonDown(Buttons.DPadDown) && prevpad[i].IsButtonUp(Buttons.DPadDown) || pads[i].IsButtonDown(Buttons.LeftThumbstickDown) && prevpad[i].IsButtonUp(Buttons.LeftThumbstickDown))
+                    else if (key.IsKeyDown(Keys.Down) && prevKey.IsKeyUp(Keys.Down) && i == 0 || pads[i].IsButtonDown(Buttons.DPadDown) && prevpad[i].IsButtonUp(Buttons.DPadDown) || pads[i].IsButtonDown(Buttons.LeftThumbstickDown) && prevpad[i].IsButtonUp(Buttons.LeftThumbstickDown))
                     {
                         if (titleScreenNum != 2)
                         {

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using GameStateManagement;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Audio;
 namespace Sample

@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+
+namespace GameTests
+{
+    //Runs a game frame by frame, presses keys through MonoGame's own keyboard state,
+    //and reads or sets the game's fields
+    static class GameDriver
+    {
+        const BindingFlags AnyField = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        static readonly MethodInfo setKeys = typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static);
+
+        //Saves go to a fresh folder of their own, never to a user's saves
+        public static string UseFreshSaveRoot()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("EASYSTORAGE_ROOT", root);
+            return root;
+        }
+
+        //Draws one frame in ten, to keep software rendering from slowing the tests
+        public static void Frames(Game game, int count)
+        {
+            for (int i = 0; i < count; i++)
+                Frame(game, i);
+        }
+
+        static void Frame(Game game, int i)
+        {
+            if (i % 10 != 0)
+                game.SuppressDraw();
+            game.RunOneFrame();
+        }
+
+        //Runs frames until the condition holds, failing after the given number
+        public static void Until(Game game, Func<bool> condition, int maxFrames = 2000)
+        {
+            for (int i = 0; i < maxFrames && !condition(); i++)
+                Frame(game, i);
+            if (!condition())
+                throw new TimeoutException("Condition not reached in " + maxFrames + " frames");
+        }
+
+        public static void Hold(params Keys[] keys)
+        {
+            setKeys.Invoke(null, new object[] { new List<Keys>(keys) });
+        }
+
+        //Presses a key for two frames and lets it go for two
+        public static void Press(Game game, Keys key)
+        {
+            Hold(key);
+            Frames(game, 2);
+            Hold();
+            Frames(game, 2);
+        }
+
+        public static T Get<T>(object target, string name)
+        {
+            return (T)FindField(target, name).GetValue(target);
+        }
+
+        public static void Set(object target, string name, object value)
+        {
+            FindField(target, name).SetValue(target, value);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethod(name, AnyField).Invoke(target, args);
+        }
+
+        static FieldInfo FindField(object target, string name)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, AnyField);
+                if (field != null)
+                    return field;
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
+        }
+    }
+}
