@@ -68,7 +68,7 @@ namespace Sample
         {
         }
 
-        public virtual void UpdateCoinsOnly(Bird bird, bool inverse)
+        public virtual void UpdateCoinsOnly(FlappyChar bird, bool inverse)
         {
             for (int i = 0; i < coins.Count; i++)
             {
@@ -104,12 +104,12 @@ namespace Sample
             }
         }
 
-        public virtual void Update(Bird bird, bool inverse)
+        public virtual void Update(FlappyChar bird, bool inverse)
         {
             SUBTRACTSTUFF(bird);
         }
 
-        public void SUBTRACTSTUFF(Bird bird)
+        public void SUBTRACTSTUFF(FlappyChar bird)
         {
             if (bird.Type == 0)
             {

@@ -58,7 +58,7 @@ namespace Sample
             bottomWall.X -= speed;
         }
 
-        public int birdStop(Bird bird)
+        public int birdStop(FlappyChar bird)
         {
             if (bird.X + bird.Texture.Width - 30 - topWall.X > 5 && bird.Y - 20 + bird.Texture.Height > topWall.Y && bird.X - 30 < topWall.X + topWall.Width)
                 return 3;

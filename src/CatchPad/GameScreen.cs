@@ -7,6 +7,7 @@ namespace Sample
 	{
 		protected Texture2D[] texs;
 		protected PlayerIndex playerIndex;
+		protected PlayerIndex index { get { return playerIndex; } }
 
 		protected SpriteFont font;
 
