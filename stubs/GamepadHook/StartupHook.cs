@@ -8,27 +8,28 @@ using System.Threading;
 
 internal class StartupHook
 {
-    //SDL scancodes
-    const int A = 4, C = 6, E = 8, F = 9, G = 10, H = 11, I = 12, J = 13, K = 14, L = 15, M = 16,
-        Q = 20, R = 21, T = 23, U = 24, V = 25, X = 27, Z = 29, One = 30, Three = 32, Return = 40,
-        Backspace = 42, Comma = 54, Period = 55, Slash = 56, F1 = 58, F2 = 59, F3 = 60, F4 = 61,
-        Home = 74, PageUp = 75, Delete = 76, End = 77, PageDown = 78, Right = 79, Left = 80, Down = 81, Up = 82,
+    //SDL scancodes. The keys are ones that no game reads from the keyboard, so that a key
+    //never works both as itself and as a pad button.
+    const int C = 6, E = 8, F = 9, G = 10, H = 11, I = 12, J = 13, K = 14, L = 15, M = 16, N = 17,
+        O = 18, P = 19, R = 21, T = 23, U = 24, V = 25, Z = 29, Two = 31, Four = 33, Six = 35, Eight = 37,
+        Backspace = 42, Space = 44, Semicolon = 51, Comma = 54, Period = 55, Slash = 56,
+        F1 = 58, F2 = 59, F3 = 60, F4 = 61, Home = 74, PageUp = 75, Delete = 76, End = 77, PageDown = 78,
         KpPlus = 87, KpEnter = 88, Kp1 = 89, Kp3 = 91, Kp4 = 92, Kp5 = 93, Kp6 = 94, Kp7 = 95, Kp8 = 96,
-        Kp9 = 97, Kp0 = 98, KpPeriod = 99, End2 = 0;
+        Kp9 = 97, Kp0 = 98, KpPeriod = 99, None = 0;
 
     //Per pad: the keys of buttons a, b, x, y, back, guide, start, leftstick, rightstick,
     //leftshoulder, rightshoulder, dpup, dpdown, dpleft, dpright
     static readonly int[][] buttonKeys =
     {
-        new[] { Z, X, C, V, Backspace, Home, Return, R, U, Q, E, Up, Down, Left, Right },
-        new[] { M, Comma, Period, Slash, KpPlus, End2, KpEnter, Kp0, KpPeriod, Kp7, Kp9, F1, F2, F3, F4 },
+        new[] { Z, C, V, N, Backspace, Home, Space, U, M, O, P, Eight, Two, Four, Six },
+        new[] { Comma, Period, Slash, Semicolon, KpPlus, None, KpEnter, Kp0, KpPeriod, Kp7, Kp9, F1, F2, F3, F4 },
     };
 
     //Per pad: the keys of left stick up, left, down, right, right stick up, left, down, right,
     //left trigger and right trigger
     static readonly int[][] axisKeys =
     {
-        new[] { T, F, G, H, I, J, K, L, One, Three },
+        new[] { T, F, G, H, I, J, K, L, E, R },
         new[] { Kp8, Kp4, Kp5, Kp6, PageUp, Delete, PageDown, End, Kp1, Kp3 },
     };
 
@@ -46,7 +47,7 @@ internal class StartupHook
             for (int p = 0; p < buttonKeys.Length; p++)
             {
                 for (int b = 0; b < buttonKeys[p].Length; b++)
-                    pads.SetButton(p, b, buttonKeys[p][b] != 0 && keys[buttonKeys[p][b]] != 0);
+                    pads.SetButton(p, b, buttonKeys[p][b] != None && keys[buttonKeys[p][b]] != 0);
 
                 int[] k = axisKeys[p];
                 pads.SetStick(p, 0, Direction(keys, k[3], k[1]), Direction(keys, k[2], k[0]));
