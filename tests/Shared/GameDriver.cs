@@ -60,6 +60,15 @@ namespace GameTests
             Frames(game, 2);
         }
 
+        //Presses the key until the condition holds, failing after ten presses
+        public static void PressUntil(Game game, Keys key, Func<bool> condition)
+        {
+            for (int i = 0; i < 10 && !condition(); i++)
+                Press(game, key);
+            if (!condition())
+                throw new TimeoutException("Condition not reached pressing " + key);
+        }
+
         public static T Get<T>(object target, string name)
         {
             return (T)FindField(target, name).GetValue(target);

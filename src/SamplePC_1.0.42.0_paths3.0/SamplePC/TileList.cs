@@ -209,6 +209,8 @@ namespace Sample
                 return getMireram();
             else if (name.Equals("Moltarock"))
                 return getMoltarock();
+            else if (name.Equals("Montike"))
+                return geMontike();
             else if (name.Equals("Mounspike"))
                 return getMounspike();
             else if (name.Equals("Mountig"))
@@ -464,7 +466,7 @@ namespace Sample
         
         public IndiemonTile getCresakitten()
         {
-            return new IndiemonTile("Cressakitten", new int[] { 1, 0, 0, 0 }, "Shadow", indiemonTexs[21], spikeTex, tileTex, tileElementTex[3], 10);
+            return new IndiemonTile("Cresakitten", new int[] { 1, 0, 0, 0 }, "Shadow", indiemonTexs[21], spikeTex, tileTex, tileElementTex[3], 10);
         }
 
         public IndiemonTile getCrustaver()
