@@ -1,5 +1,6 @@
 using Microsoft.Xna.Framework.Input;
 using Sample;
+using Xunit;
 using static GameTests.GameDriver;
 
 namespace GameTests
@@ -11,6 +12,7 @@ namespace GameTests
         {
             var game = new Game1();
             game.IsFixedTimeStep = false;
+            game.InactiveSleepTime = System.TimeSpan.Zero;
             Frames(game, 1);
             VelvaniaVGLogo logo = Get<VelvaniaVGLogo>(game, "logo");
             Until(game, () => logo.IntroOver());
@@ -23,12 +25,13 @@ namespace GameTests
             Game1 game = Start();
             Press(game, Keys.A);
             Until(game, () => !Get<bool>(game, "titleScreen"));
+            Frames(game, 1);
             for (int i = 0; i < deck; i++)
                 Press(game, Keys.Right);
             Press(game, Keys.A);
             Until(game, () => !Get<bool>(game, "chooseDeck"));
-            //The intro takes a second press: its first A is still the one that chose the deck
-            PressUntil(game, Keys.A, () => Get<int>(game, "introfadeOut") != 255);
+            Frames(game, 1);
+            Press(game, Keys.A);
             Until(game, () => !Get<bool>(game, "intro"));
             WaitForMainMenu(game);
             return game;
@@ -38,6 +41,49 @@ namespace GameTests
         {
             MainMenu menu = Get<MainMenu>(game, "mainMenu");
             Until(game, () => menu.isOpen() && menu.InMainMenu() && !menu.canControl());
+            Frames(game, 1);
+        }
+
+        //From the main menu to the battlegrounds menu, through the tutorial battle on the first visit
+        public static void Battlegrounds(Game1 game)
+        {
+            MainMenuItem(game, 0);
+            TutorialBattle tutorial = Get<TutorialBattle>(game, "tutorialBattle");
+            BattlegroundsMenu menu = Get<BattlegroundsMenu>(game, "MENUbattlegrounds");
+            Frames(game, 30);
+            for (int i = 0; i < 50 && tutorial.isBusy(); i++)
+                Press(game, Keys.A);
+            Until(game, () => Get<bool>(game, "battleGroundsMenu") && !menu.isBusy());
+            Frames(game, 1);
+        }
+
+        //Plays the battle against the chosen opponent to its end as a player would: each turn the
+        //first card of the hand goes on the first free space; every other screen is passed with A
+        public static void PlayBattle(Game1 game)
+        {
+            Frames(game, 1);
+            Press(game, Keys.A);
+            Assert.True(Get<bool>(game, "inBattle"));
+            Battle battle = Get<Battle>(game, "battle");
+            CharacterTalk afterTalk = Get<CharacterTalk>(game, "MENUafterBattlCharacterTalk");
+            for (int i = 0; i < 10000 && (Get<bool>(game, "inBattle") || afterTalk.isBusy()); i++)
+            {
+                if (Get<bool>(battle, "playerTurn") && Get<bool>(battle, "gridMenu"))
+                {
+                    Grid grid = Get<Grid>(battle, "grid");
+                    int free = 0;
+                    while (grid.spaces[free % 3, free / 3].isUsed())
+                        free++;
+                    for (int x = 0; x < free % 3; x++)
+                        Press(game, Keys.Right);
+                    for (int y = 0; y < free / 3; y++)
+                        Press(game, Keys.Down);
+                }
+                Press(game, Keys.A);
+                
+            }
+            Assert.False(Get<bool>(game, "inBattle"));
+            Until(game, () => !afterTalk.isBusy() && Get<bool>(game, "battleGroundsMenu"));
         }
 
         public static Player Player(Game1 game)

@@ -23,16 +23,18 @@ namespace GameTests
             return root;
         }
 
-        //Draws one frame in ten, to keep software rendering from slowing the tests
+        static int frameCount = 0;
+
+        //Draws one frame in twenty, to keep software rendering from slowing the tests
         public static void Frames(Game game, int count)
         {
             for (int i = 0; i < count; i++)
-                Frame(game, i);
+                Frame(game);
         }
 
-        static void Frame(Game game, int i)
+        static void Frame(Game game)
         {
-            if (i % 10 != 0)
+            if (++frameCount % 20 != 0)
                 game.SuppressDraw();
             game.RunOneFrame();
         }
@@ -41,7 +43,7 @@ namespace GameTests
         public static void Until(Game game, Func<bool> condition, int maxFrames = 2000)
         {
             for (int i = 0; i < maxFrames && !condition(); i++)
-                Frame(game, i);
+                Frame(game);
             if (!condition())
                 throw new TimeoutException("Condition not reached in " + maxFrames + " frames");
         }
@@ -58,15 +60,6 @@ namespace GameTests
             Frames(game, 2);
             Hold();
             Frames(game, 2);
-        }
-
-        //Presses the key until the condition holds, failing after ten presses
-        public static void PressUntil(Game game, Keys key, Func<bool> condition)
-        {
-            for (int i = 0; i < 10 && !condition(); i++)
-                Press(game, key);
-            if (!condition())
-                throw new TimeoutException("Condition not reached pressing " + key);
         }
 
         public static T Get<T>(object target, string name)

@@ -1,0 +1,50 @@
+using Microsoft.Xna.Framework.Input;
+using Sample;
+using Xunit;
+using static GameTests.GameDriver;
+
+namespace GameTests
+{
+    public class BattleTests
+    {
+        //I5, I6, I7: the tutorial on the first visit, then two battles against the AI played to their end:
+        //each is counted as a win or a loss, a win pays the reward, and the day moves on
+        [Fact]
+        public void TwoBattlesAgainstTheAi()
+        {
+            UseFreshSaveRoot();
+            using (Game1 game = Indiemon.NewGame(0))
+            {
+                Player player = Indiemon.Player(game);
+                Assert.True(player.TutorialBattle);
+                Indiemon.Battlegrounds(game);
+                Assert.False(player.TutorialBattle);
+
+                BattlegroundsMenu menu = Get<BattlegroundsMenu>(game, "MENUbattlegrounds");
+                Assert.Equal(0, menu.menuBattlegroundsNum());
+                for (int battleNum = 1; battleNum <= 2; battleNum++)
+                {
+                    int gold = player.Gold, box = player.BoxCards.Count, enemyGold = player.EnemyGold[0], wins = player.getWins[0];
+                    Indiemon.PlayBattle(game);
+                    player = Indiemon.Player(game);
+
+                    Assert.Equal(battleNum, player.getWins[0] + player.getLosses[0]);
+                    Assert.Equal(battleNum % 2, player.GetDay);
+                    if (player.getWins[0] > wins)
+                    {
+                        //The reward: a tile of the opponent's deck, and the opponent's gold, which
+                        //drops to three quarters, rounded up to fives
+                        Assert.Equal(box + 1, player.BoxCards.Count);
+                        Assert.Equal(gold + enemyGold, player.Gold);
+                        Assert.Equal(enemyGold == 100 ? 75 : 60, player.EnemyGold[0]);
+                    }
+                    else
+                    {
+                        Assert.Equal(box, player.BoxCards.Count);
+                        Assert.Equal(gold, player.Gold);
+                    }
+                }
+            }
+        }
+    }
+}
