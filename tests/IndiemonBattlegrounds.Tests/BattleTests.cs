@@ -46,5 +46,43 @@ namespace GameTests
                 }
             }
         }
+
+        //I8: the element guide and the pause screen open and close inside a battle; the pause
+        //screen's second item gives the battle up, counted as a loss
+        [Fact]
+        public void PauseScreenAndElementGuide()
+        {
+            UseFreshSaveRoot();
+            using (Game1 game = Indiemon.NewGame(0))
+            {
+                Indiemon.Player(game).TutorialBattle = false;
+                Indiemon.Battlegrounds(game);
+                Battle battle = Indiemon.StartBattle(game);
+
+                ElementGuide guide = Get<ElementGuide>(battle, "elementGuide");
+                Press(game, Keys.Y);
+                Until(game, () => guide.CanControl());
+                Press(game, Keys.B);
+                Until(game, () => !guide.isBusy());
+                Frames(game, 1);
+
+                PauseScreen pause = Get<PauseScreen>(battle, "pauseScreen");
+                Press(game, Keys.RightShift);
+                Until(game, () => pause.CanControl());
+                Press(game, Keys.A);
+                Until(game, () => !pause.isBusy());
+                Assert.True(Get<bool>(game, "inBattle"));
+                Frames(game, 1);
+
+                Press(game, Keys.RightShift);
+                Until(game, () => pause.CanControl());
+                Press(game, Keys.Down);
+                Assert.Equal(1, pause.getNum());
+                Press(game, Keys.A);
+                Until(game, () => !Get<bool>(game, "inBattle"));
+                Assert.Equal(1, Indiemon.Player(game).getLosses[0]);
+                Assert.Equal(0, Indiemon.Player(game).getWins[0]);
+            }
+        }
     }
 }

@@ -86,6 +86,23 @@ namespace GameTests
             Until(game, () => !afterTalk.isBusy() && Get<bool>(game, "battleGroundsMenu"));
         }
 
+        //Enters the battle against the chosen opponent and passes its dialog up to the player's first turn
+        public static Battle StartBattle(Game1 game)
+        {
+            Frames(game, 1);
+            Press(game, Keys.A);
+            Battle battle = Get<Battle>(game, "battle");
+            for (int i = 0; i < 3000 && !Get<bool>(battle, "playerTurn"); i++)
+            {
+                if (Get<bool>(battle, "opponentsTurn") || Get<CharacterTalk>(game, "MENUcharacterTalk").isBusy() && !Get<CharacterTalk>(game, "MENUcharacterTalk").isReading())
+                    Frames(game, 1);
+                else
+                    Press(game, Keys.A);
+            }
+            Assert.True(Get<bool>(battle, "playerTurn"));
+            return battle;
+        }
+
         public static Player Player(Game1 game)
         {
             return Get<Player>(game, "player");
