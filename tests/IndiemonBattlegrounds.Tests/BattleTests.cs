@@ -84,5 +84,37 @@ namespace GameTests
                 Assert.Equal(0, Indiemon.Player(game).getWins[0]);
             }
         }
+
+        //I13: once the last opponent's first defeat is counted, the dialog after the battle gives way
+        //to the credits, which roll to their end once
+        [Fact]
+        public void CreditsAfterBeatingTheLastOpponent()
+        {
+            UseFreshSaveRoot();
+            using (Game1 game = Indiemon.NewGame(0))
+            {
+                Player player = Indiemon.Player(game);
+                player.TutorialBattle = false;
+                player.getWins[18] = 1;
+                Indiemon.Battlegrounds(game);
+                Battle battle = Indiemon.StartBattle(game);
+                PauseScreen pause = Get<PauseScreen>(battle, "pauseScreen");
+                Press(game, Keys.RightShift);
+                Until(game, () => pause.CanControl());
+                Press(game, Keys.Down);
+                Press(game, Keys.A);
+                Until(game, () => !Get<bool>(game, "inBattle"));
+
+                CharacterTalk afterTalk = Get<CharacterTalk>(game, "MENUafterBattlCharacterTalk");
+                Until(game, () => afterTalk.isReading());
+                Press(game, Keys.A);
+                Assert.True(Get<bool>(game, "credits"));
+                Assert.True(player.WonGame);
+                Until(game, () => !Get<bool>(game, "credits"), 5000);
+                Until(game, () => !afterTalk.isBusy());
+                Press(game, Keys.A);
+                Assert.False(Get<bool>(game, "credits"));
+            }
+        }
     }
 }

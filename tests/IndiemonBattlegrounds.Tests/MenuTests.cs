@@ -21,5 +21,57 @@ namespace GameTests
                 Assert.Equal(new[] { "Dux", "Tedabear", "Petihop" }, player.BoxCards.Select(t => t.Name));
             }
         }
+
+        //I15: Exit on the title quits, and so does the main menu's Quit
+        [Fact]
+        public void QuitFromTitleAndMainMenu()
+        {
+            UseFreshSaveRoot();
+            bool exited = false;
+            using (Game1 game = Indiemon.Start())
+            {
+                game.Exiting += (sender, args) => exited = true;
+                Press(game, Keys.Down);
+                Press(game, Keys.Down);
+                Assert.False(exited);
+                Press(game, Keys.A);
+                Assert.True(exited);
+            }
+
+            exited = false;
+            using (Game1 game = Indiemon.NewGame(0))
+            {
+                game.Exiting += (sender, args) => exited = true;
+                Indiemon.MainMenuItem(game, 4);
+                Assert.True(exited);
+            }
+        }
+
+        //I14: in trial the purchase banner shows; Y on the pad leads to the sign-in stand-in, and
+        //nothing is bought
+        [Fact]
+        public void TrialBannerLeadsToSignIn()
+        {
+            UseFreshSaveRoot();
+            using (Game1 game = Indiemon.NewGame(0))
+            {
+                TestPads.Attach();
+                Frames(game, 1);
+                var output = new System.IO.StringWriter();
+                System.IO.TextWriter console = System.Console.Out;
+                System.Console.SetOut(output);
+                try
+                {
+                    TestPads.Press(game, TestPads.Y);
+                }
+                finally
+                {
+                    System.Console.SetOut(console);
+                }
+                Assert.Contains("Guide.ShowSignIn", output.ToString());
+                Assert.True(Microsoft.Xna.Framework.GamerServices.Guide.IsTrialMode);
+                Assert.Equal(100, Indiemon.Player(game).Gold);
+            }
+        }
     }
 }
