@@ -32,9 +32,16 @@ namespace GameTests
             joystickUpdate();
         }
 
+        //The left stick moves, the right one aims; x and y are -1, 0 or 1, y down
         public static void Stick(int pad, int x, int y)
         {
             pads.SetStick(pad, 0, x, y);
+            joystickUpdate();
+        }
+
+        public static void Aim(int pad, int x, int y)
+        {
+            pads.SetStick(pad, 1, x, y);
             joystickUpdate();
         }
 
