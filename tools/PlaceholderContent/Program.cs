@@ -8,7 +8,9 @@
 //  - the XACT files AudioEngine.xgs, Wave Bank.xwb and Sound Bank.xsb, with a silent
 //    sound for every cue name.
 // Usage: PlaceholderContent <Content folder> <size list> <source files...>
-// The size list holds lines "WIDTHxHEIGHT name" for textures whose size the code needs.
+// The size list holds lines "WIDTHxHEIGHT name" for textures whose size the code needs, and for a
+// texture whose pixels the code reads (a collision map) "WIDTHxHEIGHT name | x,y,w,h=r,g,b ...":
+// rectangles of the colours the code looks for, over the flat colour.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,7 +31,8 @@ namespace PlaceholderContent
         static int Main(string[] args)
         {
             string contentDir = args[0];
-            Dictionary<string, int[]> sizes = ReadSizes(args[1]);
+            var areas = new Dictionary<string, string>();
+            Dictionary<string, int[]> sizes = ReadSizes(args[1], areas);
 
             string code = string.Concat(args.Skip(2).Select(File.ReadAllText));
             var textures = new SortedSet<string>();
@@ -54,7 +57,9 @@ namespace PlaceholderContent
                 int[] size;
                 if (!sizes.TryGetValue(name, out size))
                     size = new[] { DefaultSize, DefaultSize };
-                WriteTexture(AssetPath(contentDir, name), size[0], size[1], FlatColour(name));
+                string paint;
+                areas.TryGetValue(name, out paint);
+                WriteTexture(AssetPath(contentDir, name), size[0], size[1], FlatColour(name), paint);
             }
             foreach (string name in fonts)
                 WriteFont(AssetPath(contentDir, name));
@@ -72,14 +77,17 @@ namespace PlaceholderContent
             return 0;
         }
 
-        static Dictionary<string, int[]> ReadSizes(string file)
+        static Dictionary<string, int[]> ReadSizes(string file, Dictionary<string, string> areas)
         {
             var sizes = new Dictionary<string, int[]>();
             foreach (string line in File.ReadAllLines(file))
             {
-                Match m = Regex.Match(line, @"^(\d+)x(\d+) (.+)$");
-                if (m.Success)
-                    sizes[m.Groups[3].Value] = new[] { int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value) };
+                Match m = Regex.Match(line, @"^(\d+)x(\d+) (.+?)( \| (.*))?$");
+                if (!m.Success)
+                    continue;
+                sizes[m.Groups[3].Value] = new[] { int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value) };
+                if (m.Groups[5].Success)
+                    areas[m.Groups[3].Value] = m.Groups[5].Value;
             }
             return sizes;
         }
@@ -144,11 +152,19 @@ namespace PlaceholderContent
             writer.Write(pixels);
         }
 
-        static void WriteTexture(string path, int width, int height, byte[] colour)
+        static void WriteTexture(string path, int width, int height, byte[] colour, string paint)
         {
             var pixels = new byte[width * height * 4];
             for (int i = 0; i < pixels.Length; i++)
                 pixels[i] = colour[i % 4];
+            foreach (Match m in Regex.Matches(paint ?? "", @"(\d+),(\d+),(\d+),(\d+)=(\d+),(\d+),(\d+)"))
+            {
+                int[] v = Enumerable.Range(1, 7).Select(g => int.Parse(m.Groups[g].Value)).ToArray();
+                for (int y = v[1]; y < Math.Min(height, v[1] + v[3]); y++)
+                    for (int x = v[0]; x < Math.Min(width, v[0] + v[2]); x++)
+                        for (int c = 0; c < 4; c++)
+                            pixels[(y * width + x) * 4 + c] = (byte)(c < 3 ? v[4 + c] : 255);
+            }
             WriteXnb(path, new[] { "Texture2DReader" }, w => WriteTextureData(w, width, height, pixels));
         }
 
