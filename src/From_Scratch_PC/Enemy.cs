@@ -15,8 +15,9 @@ namespace Sample
         protected bool attack = false;
         protected bool moveBackToPosition = false;
 
-        //The formation sways 20 pixels either side of where it started
-        int swayTimer = 20;
+        //The formation sways 20 pixels either side of where it started, a pixel every other
+        //frame, so that a returning enemy, moving 2 pixels a frame, can settle into its place
+        int swayTimer = 40;
         bool swayRight = true;
 
         Bullet shot;
@@ -45,13 +46,16 @@ namespace Sample
         //Keeps the enemy's place in the formation moving while it is away
         public void MoveForFuturePos()
         {
-            if (swayRight)
-                futurePos.X += 1;
-            else
-                futurePos.X -= 1;
-
             swayTimer++;
-            if (swayTimer == 40)
+            if (swayTimer % 2 == 0)
+            {
+                if (swayRight)
+                    futurePos.X += 1;
+                else
+                    futurePos.X -= 1;
+            }
+
+            if (swayTimer == 80)
             {
                 swayTimer = 0;
                 swayRight = !swayRight;

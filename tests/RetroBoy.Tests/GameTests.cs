@@ -115,5 +115,177 @@ namespace GameTests
             for (int i = 0; i < 100 && Get<bool>(adventure, "inBattle") && !Get<bool>(adventure, "gameOver"); i++)
                 TestPads.Press(game, TestPads.A);
         }
+
+        //R3: Flappy: the squid flaps to stay above the bottom of the gap, passing the pipe scores one, and
+        //once it stops flapping it falls and the run ends with its high score
+        [Fact]
+        public void FlappyPassesPipesThenFalls()
+        {
+            using (Game1 game = RetroBoy.Start())
+            {
+                var flappy = (Flappy)RetroBoy.Choose(game, 1);
+                Press(game, Keys.Enter);
+                Press(game, Keys.A);
+                Assert.False(Get<bool>(flappy, "title"));
+
+                for (int i = 0; i < 4000 && Get<int>(flappy, "score") < 1 && !Get<bool>(flappy, "die"); i++)
+                {
+                    FlappyChar squid = Get<FlappyChar>(flappy, "bird");
+                    Pipe next = Get<List<Pipe>>(Get<PipeManager>(flappy, "pipes"), "pipes").Find(p => p.X + 40 > squid.X);
+                    float gapBottom = next == null ? 300 : Get<Microsoft.Xna.Framework.Rectangle>(next, "pipeBottom").Y;
+                    Hold(squid.Y + 30 > gapBottom - 12 && squid.Velocity.Y > 0 ? Keys.A : Keys.None);
+                    Frames(game, 1);
+                    Hold();
+                    Frames(game, 1);
+                }
+                Assert.Equal(1, Get<int>(flappy, "score"));
+
+                Until(game, () => Get<bool>(flappy, "title"), 3000);
+                Assert.Equal(1, flappy.getNumber());
+            }
+        }
+
+        //R4: Tennis: the AI returns the ball; with the player's paddle still, the AI's points are
+        //counted up to five, which ends the match
+        [Fact]
+        public void TennisAiReturnsAndWins()
+        {
+            using (Game1 game = RetroBoy.Start())
+            {
+                var tennis = (Tennis)RetroBoy.Choose(game, 2);
+                Press(game, Keys.Enter);
+                Press(game, Keys.A);
+                Assert.False(Get<bool>(tennis, "isTitle"));
+
+                bool returned = false;
+                for (int i = 0; i < 20000 && !Get<bool>(tennis, "isTitle"); i++)
+                {
+                    Ball ball = Get<Ball>(tennis, "ball");
+                    bool goingRight = ball.Velocity.X > 0;
+                    Frames(game, 1);
+                    returned |= goingRight && Get<Ball>(tennis, "ball").Velocity.X < 0;
+                }
+                Assert.True(returned);
+                Assert.True(Get<bool>(tennis, "isTitle"));
+                Assert.Equal(5, Get<int>(tennis, "enemyScore"));
+                Assert.Equal(0, Get<int>(tennis, "playerScore"));
+            }
+        }
+
+        //R5: Snake: it eats the food in its way for 10 and grows by two, turns, and dies on the wall
+        [Fact]
+        public void SnakeEatsGrowsTurnsAndDies()
+        {
+            using (Game1 game = RetroBoy.Start())
+            {
+                var snake = (Snake)RetroBoy.Choose(game, 3);
+                Press(game, Keys.Enter);
+                Press(game, Keys.A);
+                Until(game, () => Get<int>(snake, "score") == 10, 1000);
+                Assert.Equal(4, Get<List<Body>>(snake, "body").Count);
+
+                Hold(Keys.Left);
+                Frames(game, 12);
+                Hold();
+                Assert.True(Get<Head>(snake, "head").Velocity.X < 0);
+                Until(game, () => Get<bool>(snake, "isTitle"), 2000);
+                Assert.Equal(10, snake.getNumber());
+            }
+        }
+
+        //R6: Spaceship: the ship moves and fires, the formation sways, dives and shoots back,
+        //asteroids fall; a cleared formation starts the next level, and being hit ends the game
+        [Fact]
+        public void SpaceshipLevelsAndGameOver()
+        {
+            using (Game1 game = RetroBoy.Start())
+            {
+                var spaceship = (Spaceship)RetroBoy.Choose(game, 4);
+                Press(game, Keys.Enter);
+                Press(game, Keys.A);
+                Assert.False(Get<bool>(spaceship, "title"));
+
+                PlayerShip ship = Get<PlayerShip>(spaceship, "playerShip");
+                EnemyManager enemies = Get<EnemyManager>(spaceship, "enemies");
+                List<Enemy> formation = Get<List<Enemy>>(enemies, "enemies");
+                int x = ship.GetRect().X;
+                Hold(Keys.Right);
+                Frames(game, 10);
+                Hold();
+                Assert.Equal(x + 30, ship.GetRect().X);
+                Press(game, Keys.A);
+                Assert.Single(ship.Bullets());
+                //The formation sways, and its ships dive and shoot; a run lost on the way is begun again
+                Microsoft.Xna.Framework.Vector2 start = Get<Microsoft.Xna.Framework.Vector2>(formation[0], "pos");
+                Assert.Equal(start, Get<Microsoft.Xna.Framework.Vector2>(formation[0], "futurePos"));
+                Frames(game, 10);
+                Assert.NotEqual(start.X, Get<Microsoft.Xna.Framework.Vector2>(formation[0], "pos").X);
+                bool dived = false, shotBack = false;
+                for (int i = 0; i < 20000 && !(dived && shotBack && ship.Alive()); i++)
+                {
+                    Frames(game, 1);
+                    dived |= formation.Exists(e => Get<bool>(e, "attack"));
+                    shotBack |= Get<List<Bullet>>(enemies, "enemyBullets").Count > 0;
+                    if (ship.GameOver())
+                    {
+                        Press(game, Keys.Enter);
+                        Press(game, Keys.A);
+                    }
+                }
+                Assert.True(dived && shotBack);
+
+                //Cleared, the formation comes back for level 2, which brings asteroids
+                formation.Clear();
+                Get<List<Bullet>>(enemies, "enemyBullets").Clear();
+                Frames(game, 2);
+                Assert.True(enemies.Won());
+                Press(game, Keys.Enter);
+                Assert.Equal(2, Get<int>(spaceship, "lvl"));
+                Assert.Equal(32, formation.Count);
+                Until(game, () => Get<System.Collections.IList>(Get<AsteroidManager>(spaceship, "asteroids"), "asteroids").Count > 0, 1000);
+
+                Until(game, () => ship.GameOver(), 20000);
+                Press(game, Keys.Enter);
+                Assert.True(Get<bool>(spaceship, "title"));
+            }
+        }
+
+        //R8: Start pauses a game that may pause: resume goes on, credits show and hide, and quit
+        //returns to the select screen
+        [Fact]
+        public void PauseMenuResumesShowsCreditsAndQuits()
+        {
+            using (Game1 game = RetroBoy.Start())
+            {
+                var breakout = (Break)RetroBoy.Choose(game, 0);
+                PauseMenu pause = Get<PauseMenu>(game, "pauseMenu");
+                Press(game, Keys.Enter);
+                Press(game, Keys.Enter);
+                Assert.False(pause.isOpen() || pause.isBusy());
+
+                Press(game, Keys.A);
+                Press(game, Keys.Enter);
+                Until(game, () => pause.isOpen() && !pause.isBusy());
+                Microsoft.Xna.Framework.Rectangle ball = Get<Ball>(breakout, "ball").Rect;
+                Frames(game, 10);
+                Assert.Equal(ball, Get<Ball>(breakout, "ball").Rect);
+                Press(game, Keys.A);
+                Until(game, () => !pause.isOpen());
+                Frames(game, 10);
+                Assert.NotEqual(ball, Get<Ball>(breakout, "ball").Rect);
+
+                Press(game, Keys.Enter);
+                Until(game, () => pause.isOpen() && !pause.isBusy());
+                Press(game, Keys.Down);
+                Press(game, Keys.Down);
+                Press(game, Keys.A);
+                Assert.True(pause.IsShowingCredits());
+                Press(game, Keys.B);
+                Assert.False(pause.IsShowingCredits());
+                Press(game, Keys.Up);
+                Press(game, Keys.A);
+                Until(game, () => RetroBoy.Screen(game) == null);
+            }
+        }
     }
 }

@@ -56,8 +56,9 @@ namespace GameTests
             Assert.Equal(0, Get<RosterMenu>(game, "rosterMenu").GetPlayer1Num());
         }
 
-        //Aims each player's right stick at the nearest zombie, every few frames, until the wave is over
-        //or the game ends; returns the most zombies seen at once
+        //Aims each player's right stick at the nearest zombie, and steps away from it when it comes
+        //close, every few frames, until the wave is over or the game ends; returns the most zombies
+        //seen at once
         public static int FightWave(Game1 game, int maxFrames = 20000)
         {
             GameplayManager gameplay = Get<GameplayManager>(game, "gameplay");
@@ -71,13 +72,20 @@ namespace GameTests
                 {
                     Zombie target = zombies.Zombies.OrderBy(z => Vector2.Distance(z.GetCenter(), players[p].Center())).FirstOrDefault();
                     Vector2 d = target == null ? Vector2.Zero : target.GetCenter() - players[p].Center();
-                    TestPads.Aim(p, Math.Abs(d.X) > Math.Abs(d.Y) / 2 ? Math.Sign(d.X) : 0, Math.Abs(d.Y) > Math.Abs(d.X) / 2 ? Math.Sign(d.Y) : 0);
+                    int x = Math.Abs(d.X) > Math.Abs(d.Y) / 2 ? Math.Sign(d.X) : 0, y = Math.Abs(d.Y) > Math.Abs(d.X) / 2 ? Math.Sign(d.Y) : 0;
+                    TestPads.Aim(p, x, y);
+                    if (d.Length() < 100)
+                        TestPads.Stick(p, -x, -y);
+                    else
+                        TestPads.Stick(p, 0, 0);
                 }
                 Frames(game, 4);
                 most = Math.Max(most, zombies.Zombies.Count);
             }
             TestPads.Aim(0, 0, 0);
             TestPads.Aim(1, 0, 0);
+            TestPads.Stick(0, 0, 0);
+            TestPads.Stick(1, 0, 0);
             return most;
         }
 
