@@ -10,10 +10,7 @@ namespace GameTests
     {
         public static Game1 Start()
         {
-            var game = new Game1();
-            game.IsFixedTimeStep = false;
-            game.InactiveSleepTime = System.TimeSpan.Zero;
-            Frames(game, 1);
+            Game1 game = Run<Game1>();
             VelvaniaVGLogo logo = Get<VelvaniaVGLogo>(game, "logo");
             Until(game, () => logo.IntroOver());
             return game;

@@ -57,18 +57,7 @@ namespace GameTests
             {
                 TestPads.Attach();
                 Frames(game, 1);
-                var output = new System.IO.StringWriter();
-                System.IO.TextWriter console = System.Console.Out;
-                System.Console.SetOut(output);
-                try
-                {
-                    TestPads.Press(game, TestPads.Y);
-                }
-                finally
-                {
-                    System.Console.SetOut(console);
-                }
-                Assert.Contains("Guide.ShowSignIn", output.ToString());
+                Assert.Contains("Guide.ShowSignIn", ConsoleOutput(() => TestPads.Press(game, TestPads.Y)));
                 Assert.True(Microsoft.Xna.Framework.GamerServices.Guide.IsTrialMode);
                 Assert.Equal(100, Indiemon.Player(game).Gold);
             }

@@ -13,10 +13,8 @@ namespace GameTests
         public void LogoThenTitleScreenWithMusic()
         {
             UseFreshSaveRoot();
-            using (var game = new Game1())
+            using (Game1 game = Run<Game1>())
             {
-                game.IsFixedTimeStep = false;
-                Frames(game, 1);
                 VelvaniaVGLogo logo = Get<VelvaniaVGLogo>(game, "logo");
                 Assert.False(logo.IntroOver());
 

@@ -12,10 +12,7 @@ namespace GameTests
         //The title, then Start (Enter) opens the select screen
         public static Game1 Start()
         {
-            var game = new Game1();
-            game.IsFixedTimeStep = false;
-            game.InactiveSleepTime = System.TimeSpan.Zero;
-            Frames(game, 1);
+            Game1 game = Run<Game1>();
             SelectScreen select = Get<SelectScreen>(game, "selectScreen");
             Press(game, Keys.Enter);
             Until(game, () => !select.isBusy());

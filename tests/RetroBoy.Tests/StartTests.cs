@@ -11,10 +11,8 @@ namespace GameTests
         [Fact]
         public void SelectScreenRefusesTrialGamesAndStartsBreakout()
         {
-            using (var game = new Game1())
+            using (Game1 game = Run<Game1>())
             {
-                game.IsFixedTimeStep = false;
-                Frames(game, 1);
                 SelectScreen select = Get<SelectScreen>(game, "selectScreen");
 
                 Press(game, Keys.Enter);

@@ -23,6 +23,33 @@ namespace GameTests
             return root;
         }
 
+        //Makes the game and runs its first frame (Initialize and LoadContent), as fast as it will go
+        public static T Run<T>() where T : Game, new()
+        {
+            var game = new T();
+            game.IsFixedTimeStep = false;
+            game.InactiveSleepTime = TimeSpan.Zero;
+            game.RunOneFrame();
+            return game;
+        }
+
+        //What the action writes to the console
+        public static string ConsoleOutput(Action action)
+        {
+            var output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return output.ToString();
+        }
+
         static int frameCount = 0;
 
         //Draws one frame in twenty, to keep software rendering from slowing the tests

@@ -94,18 +94,7 @@ namespace GameTests
             UseFreshSaveRoot();
             using (Game1 game = Zombies.Roster())
             {
-                var output = new System.IO.StringWriter();
-                System.IO.TextWriter console = System.Console.Out;
-                System.Console.SetOut(output);
-                try
-                {
-                    TestPads.Press(game, TestPads.X);
-                }
-                finally
-                {
-                    System.Console.SetOut(console);
-                }
-                Assert.Contains("Guide.ShowSignIn", output.ToString());
+                Assert.Contains("Guide.ShowSignIn", ConsoleOutput(() => TestPads.Press(game, TestPads.X)));
                 Assert.True(Guide.IsTrialMode);
             }
         }

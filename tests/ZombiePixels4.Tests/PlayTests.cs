@@ -15,10 +15,8 @@ namespace GameTests
         public void OnePlayerPlaysWavesUntilGameOver()
         {
             UseFreshSaveRoot();
-            using (Game1 game = Zombies.Roster())
+            using (Game1 game = Zombies.PlayAsFairde())
             {
-                Zombies.ChooseFairde(game);
-                Zombies.PlayFirstMap(game);
                 GameplayManager gameplay = Get<GameplayManager>(game, "gameplay");
                 ZombieManager zombies = Get<ZombieManager>(gameplay, "zombieManager");
                 Player player = Get<Player>(gameplay, "p1");
@@ -62,10 +60,8 @@ namespace GameTests
         public void ShopBetweenWaves()
         {
             UseFreshSaveRoot();
-            using (Game1 game = Zombies.Roster())
+            using (Game1 game = Zombies.PlayAsFairde())
             {
-                Zombies.ChooseFairde(game);
-                Zombies.PlayFirstMap(game);
                 GameplayManager gameplay = Get<GameplayManager>(game, "gameplay");
                 Player player = Get<Player>(gameplay, "p1");
                 Until(game, () => !Get<Tutorial>(gameplay, "tutorial").isBusy(), 5000);

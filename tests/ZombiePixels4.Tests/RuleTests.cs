@@ -48,10 +48,8 @@ namespace GameTests
         public void ItemsActOnThePlayer()
         {
             UseFreshSaveRoot();
-            using (Game1 game = Zombies.Roster())
+            using (Game1 game = Zombies.PlayAsFairde())
             {
-                Zombies.ChooseFairde(game);
-                Zombies.PlayFirstMap(game);
                 GameplayManager gameplay = Get<GameplayManager>(game, "gameplay");
                 ZombieManager zombies = Get<ZombieManager>(gameplay, "zombieManager");
                 Player player = Get<Player>(gameplay, "p1");
@@ -84,10 +82,8 @@ namespace GameTests
         public void ShopStatPrices()
         {
             UseFreshSaveRoot();
-            using (Game1 game = Zombies.Roster())
+            using (Game1 game = Zombies.PlayAsFairde())
             {
-                Zombies.ChooseFairde(game);
-                Zombies.PlayFirstMap(game);
                 Player player = Get<Player>(Get<GameplayManager>(game, "gameplay"), "p1");
                 ShopMenu shop = Get<ShopMenu>(player, "shopMenu");
                 PlayerStats stats = player.GetPlayerStats;

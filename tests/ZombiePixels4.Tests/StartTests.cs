@@ -12,10 +12,8 @@ namespace GameTests
         public void LogoTitleThenStartOpensRoster()
         {
             UseFreshSaveRoot();
-            using (var game = new Game1())
+            using (Game1 game = Run<Game1>())
             {
-                game.IsFixedTimeStep = false;
-                Frames(game, 1);
                 TestPads.Attach();
                 VelvaniaVGLogo logo = Get<VelvaniaVGLogo>(game, "logo");
                 Until(game, () => logo.IntroOver());

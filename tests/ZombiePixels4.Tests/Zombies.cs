@@ -12,10 +12,7 @@ namespace GameTests
     {
         public static Game1 Start()
         {
-            var game = new Game1();
-            game.IsFixedTimeStep = false;
-            game.InactiveSleepTime = System.TimeSpan.Zero;
-            Frames(game, 1);
+            Game1 game = Run<Game1>();
             TestPads.Attach();
             VelvaniaVGLogo logo = Get<VelvaniaVGLogo>(game, "logo");
             Until(game, () => logo.IntroOver());
@@ -87,6 +84,15 @@ namespace GameTests
             TestPads.Stick(0, 0, 0);
             TestPads.Stick(1, 0, 0);
             return most;
+        }
+
+        //One player, Fairde, on the first map
+        public static Game1 PlayAsFairde()
+        {
+            Game1 game = Roster();
+            ChooseFairde(game);
+            PlayFirstMap(game);
+            return game;
         }
 
         //From the roster with the players chosen: Start, then the first map

@@ -63,8 +63,8 @@ namespace PlaceholderContent
             }
             foreach (string name in fonts)
                 WriteFont(AssetPath(contentDir, name));
-            if (songs.Count > 0)
-                File.Copy(Path.Combine(AppContext.BaseDirectory, SilenceFile), Path.Combine(contentDir, SilenceFile), true);
+            if (songs.Count > 0 && !File.Exists(Path.Combine(contentDir, SilenceFile)))
+                File.Copy(Path.Combine(AppContext.BaseDirectory, SilenceFile), Path.Combine(contentDir, SilenceFile));
             foreach (string name in songs)
             {
                 string relative = string.Concat(Enumerable.Repeat("../", NormaliseName(name).Count(c => c == '/'))) + SilenceFile;
