@@ -12,9 +12,6 @@ namespace EasyStorage
     {
         English,
         French,
-        German,
-        Italian,
-        Japanese,
         Spanish
     }
 
@@ -30,7 +27,6 @@ namespace EasyStorage
 
     public enum SaveDeviceEventResponse
     {
-        Nothing,
         Prompt,
         Force
     }
@@ -40,14 +36,9 @@ namespace EasyStorage
         public SaveDeviceEventResponse Response { get; set; }
     }
 
+    //Only named by a handler the games never hand on: saving happens at once here
     public class FileActionCompletedEventArgs : EventArgs
     {
-        public Exception Error { get; private set; }
-
-        public FileActionCompletedEventArgs(Exception error)
-        {
-            Error = error;
-        }
     }
 
     public delegate void FileAction(Stream stream);
@@ -80,7 +71,7 @@ namespace EasyStorage
             get { return false; }
         }
 
-        public static string SaveRoot
+        private static string SaveRoot
         {
             get
             {

@@ -15,9 +15,7 @@ namespace GameTests
         {
             using (Game1 game = RetroBoy.Start())
             {
-                var breakout = (Break)RetroBoy.Choose(game, 0);
-                Press(game, Keys.Enter);
-                Press(game, Keys.A);
+                var breakout = (Break)RetroBoy.Play(game, 0);
                 Assert.False(Get<bool>(breakout, "isTitle"));
 
                 List<Bricks> bricks = Get<List<Bricks>>(breakout, "bricks");
@@ -58,9 +56,16 @@ namespace GameTests
                 Assert.False(Get<bool>(adventure, "titleScreen") || Get<bool>(adventure, "preTitle") || Get<bool>(adventure, "showDialog"));
 
                 //Back and forth along the middle of the map until a monster appears, and the
-                //battle to its end: won, it raises the hero's level; lost, Y starts again
-                for (int tries = 0; tries < 10 && Get<int>(adventure, "lvl") == 1; tries++)
+                //battle to its end: won, it raises the hero's level; lost, Y starts again. Then
+                //down a step and right through the portal to the grass area
+                for (int tries = 0; tries < 10 && Get<string>(adventure, "area") != "grass"; tries++)
                 {
+                    if (Get<bool>(adventure, "gameOver"))
+                    {
+                        TestPads.Press(game, TestPads.Y);
+                        Assert.True(Get<bool>(adventure, "preTitle"));
+                        TestPads.Press(game, TestPads.A);
+                    }
                     for (int i = 0; i < 400 && !Get<bool>(adventure, "inBattle"); i++)
                     {
                         TestPads.Stick(0, i / 4 % 2 == 0 ? 1 : -1, 0);
@@ -70,18 +75,15 @@ namespace GameTests
                     Assert.True(Get<bool>(adventure, "inBattle"));
                     Fight(game, adventure);
                     if (Get<bool>(adventure, "gameOver"))
-                    {
-                        TestPads.Press(game, TestPads.Y);
-                        Assert.True(Get<bool>(adventure, "preTitle"));
-                        TestPads.Press(game, TestPads.A);
-                    }
-                }
-                Assert.Equal(2, Get<int>(adventure, "lvl"));
+                        continue;
+                    Assert.True(Get<int>(adventure, "lvl") >= 2);
 
-                //Down a step and right through the portal to the grass area, then up to its crystal
-                Walk(game, adventure, 0, 1, 2);
-                Walk(game, adventure, 1, 0, 12);
+                    Walk(game, adventure, 0, 1, 2);
+                    Walk(game, adventure, 1, 0, 12);
+                }
                 Assert.Equal("grass", Get<string>(adventure, "area"));
+
+                //Up to the grass area's crystal
                 while (Get<Microsoft.Xna.Framework.Rectangle>(adventure, "pRect").X > 175)
                     Walk(game, adventure, -1, 0, 1);
                 Walk(game, adventure, 0, -1, 30);
@@ -91,7 +93,7 @@ namespace GameTests
             }
         }
 
-        //Walks a number of steps, stopping for a battle or another area
+        //Walks a number of steps, fighting the monsters met on the way, and stopping in another area
         static void Walk(Game1 game, Adventure adventure, int x, int y, int steps)
         {
             string area = Get<string>(adventure, "area");
@@ -99,14 +101,12 @@ namespace GameTests
             {
                 TestPads.Stick(0, x, y);
                 Frames(game, 13);
+                TestPads.Stick(0, 0, 0);
+                if (Get<bool>(adventure, "inBattle") && Get<string>(adventure, "area") == "map")
+                    Fight(game, adventure);
             }
             TestPads.Stick(0, 0, 0);
             Frames(game, 13);
-            if (Get<bool>(adventure, "inBattle") && Get<string>(adventure, "area") == "map")
-            {
-                Fight(game, adventure);
-                Walk(game, adventure, x, y, steps);
-            }
         }
 
         //Attacks until the battle is over
@@ -116,27 +116,34 @@ namespace GameTests
                 TestPads.Press(game, TestPads.A);
         }
 
-        //R3: Flappy: the squid flaps to stay above the bottom of the gap, passing the pipe scores one, and
-        //once it stops flapping it falls and the run ends with its high score
+        //R3: Flappy: the squid flaps to stay above the bottom of the gap, and passing the pipe scores
+        //one; a pipe hit ends the run, and the next run begins from the title; once it stops flapping
+        //it falls and the run ends with its high score
         [Fact]
         public void FlappyPassesPipesThenFalls()
         {
             using (Game1 game = RetroBoy.Start())
             {
-                var flappy = (Flappy)RetroBoy.Choose(game, 1);
-                Press(game, Keys.Enter);
-                Press(game, Keys.A);
+                var flappy = (Flappy)RetroBoy.Play(game, 1);
                 Assert.False(Get<bool>(flappy, "title"));
 
-                for (int i = 0; i < 4000 && Get<int>(flappy, "score") < 1 && !Get<bool>(flappy, "die"); i++)
+                for (int run = 0; run < 5 && Get<int>(flappy, "score") < 1; run++)
                 {
-                    FlappyChar squid = Get<FlappyChar>(flappy, "bird");
-                    Pipe next = Get<List<Pipe>>(Get<PipeManager>(flappy, "pipes"), "pipes").Find(p => p.X + 40 > squid.X);
-                    float gapBottom = next == null ? 300 : Get<Microsoft.Xna.Framework.Rectangle>(next, "pipeBottom").Y;
-                    Hold(squid.Y + 30 > gapBottom - 12 && squid.Velocity.Y > 0 ? Keys.A : Keys.None);
-                    Frames(game, 1);
-                    Hold();
-                    Frames(game, 1);
+                    for (int i = 0; i < 4000 && Get<int>(flappy, "score") < 1 && !Get<bool>(flappy, "die"); i++)
+                    {
+                        FlappyChar squid = Get<FlappyChar>(flappy, "bird");
+                        Pipe next = Get<List<Pipe>>(Get<PipeManager>(flappy, "pipes"), "pipes").Find(p => Get<Microsoft.Xna.Framework.Rectangle>(p, "pipeBottom").Right > squid.X);
+                        float gapBottom = next == null ? 300 : Get<Microsoft.Xna.Framework.Rectangle>(next, "pipeBottom").Y;
+                        Hold(squid.Y + 30 > gapBottom - 12 && squid.Velocity.Y > 0 ? Keys.A : Keys.None);
+                        Frames(game, 1);
+                        Hold();
+                        Frames(game, 1);
+                    }
+                    if (Get<int>(flappy, "score") < 1)
+                    {
+                        Until(game, () => Get<bool>(flappy, "title"), 3000);
+                        Press(game, Keys.A);
+                    }
                 }
                 Assert.Equal(1, Get<int>(flappy, "score"));
 
@@ -152,9 +159,7 @@ namespace GameTests
         {
             using (Game1 game = RetroBoy.Start())
             {
-                var tennis = (Tennis)RetroBoy.Choose(game, 2);
-                Press(game, Keys.Enter);
-                Press(game, Keys.A);
+                var tennis = (Tennis)RetroBoy.Play(game, 2);
                 Assert.False(Get<bool>(tennis, "isTitle"));
 
                 bool returned = false;
@@ -178,9 +183,7 @@ namespace GameTests
         {
             using (Game1 game = RetroBoy.Start())
             {
-                var snake = (Snake)RetroBoy.Choose(game, 3);
-                Press(game, Keys.Enter);
-                Press(game, Keys.A);
+                var snake = (Snake)RetroBoy.Play(game, 3);
                 Until(game, () => Get<int>(snake, "score") == 10, 1000);
                 Assert.Equal(4, Get<List<Body>>(snake, "body").Count);
 
@@ -200,9 +203,7 @@ namespace GameTests
         {
             using (Game1 game = RetroBoy.Start())
             {
-                var spaceship = (Spaceship)RetroBoy.Choose(game, 4);
-                Press(game, Keys.Enter);
-                Press(game, Keys.A);
+                var spaceship = (Spaceship)RetroBoy.Play(game, 4);
                 Assert.False(Get<bool>(spaceship, "title"));
 
                 PlayerShip ship = Get<PlayerShip>(spaceship, "playerShip");

@@ -51,6 +51,15 @@ namespace GameTests
             return Screen(game);
         }
 
+        //Chooses the game, passes its title with Start and plays it with A
+        public static GameScreen Play(Game1 game, int slot)
+        {
+            GameScreen screen = Choose(game, slot);
+            Press(game, Keys.Enter);
+            Press(game, Keys.A);
+            return screen;
+        }
+
         //From a game's title, B quits to the select screen, which opens again
         public static void QuitToSelect(Game1 game)
         {

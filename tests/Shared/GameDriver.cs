@@ -94,16 +94,6 @@ namespace GameTests
             return (T)FindField(target, name).GetValue(target);
         }
 
-        public static void Set(object target, string name, object value)
-        {
-            FindField(target, name).SetValue(target, value);
-        }
-
-        public static object Call(object target, string name, params object[] args)
-        {
-            return target.GetType().GetMethod(name, AnyField).Invoke(target, args);
-        }
-
         static FieldInfo FindField(object target, string name)
         {
             for (Type type = target.GetType(); type != null; type = type.BaseType)

@@ -10,8 +10,7 @@ namespace GameTests
     //as its event loop would, and pressed from the test
     static unsafe class TestPads
     {
-        public const int A = 0, B = 1, X = 2, Y = 3, Back = 4, Start = 6, LeftShoulder = 9, RightShoulder = 10,
-            DPadUp = 11, DPadDown = 12, DPadLeft = 13, DPadRight = 14;
+        public const int A = 0, B = 1, X = 2, Y = 3, Start = 6, DPadDown = 12, DPadRight = 14;
 
         static VirtualPads pads;
         static delegate* unmanaged<void> joystickUpdate;

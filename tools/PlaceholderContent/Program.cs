@@ -236,6 +236,17 @@ namespace PlaceholderContent
 
         #region XACT
 
+        //Magic, tool version, format version, crc, last modified and platform
+        static void WriteXactHeader(BinaryWriter writer, string magic, ushort formatVersion, byte platform)
+        {
+            writer.Write(Encoding.ASCII.GetBytes(magic));
+            writer.Write((ushort)46);
+            writer.Write(formatVersion);
+            writer.Write((ushort)0);
+            writer.Write(0L);
+            writer.Write(platform);
+        }
+
         //XACT files as MonoGame's Audio/Xact readers read them: one category, no variables,
         //one wave bank holding a tenth of a second of silence, and one simple cue a name
         static void WriteXact(string contentDir, List<string> cues)
@@ -244,12 +255,7 @@ namespace PlaceholderContent
 
             using (var writer = new BinaryWriter(File.Create(Path.Combine(contentDir, "AudioEngine.xgs"))))
             {
-                writer.Write(Encoding.ASCII.GetBytes("XGSF"));
-                writer.Write((ushort)46);
-                writer.Write((ushort)42);
-                writer.Write((ushort)0);
-                writer.Write(0L);
-                writer.Write((byte)3);
+                WriteXactHeader(writer, "XGSF", 42, 3);
                 writer.Write((ushort)1);  //categories
                 writer.Write((ushort)0);  //variables
                 writer.Write((ushort)16);
@@ -306,12 +312,7 @@ namespace PlaceholderContent
             int cuesOffset = 74 + 64, soundsOffset = cuesOffset + 5 * cues.Count, namesOffset = soundsOffset + 12;
             using (var writer = new BinaryWriter(File.Create(Path.Combine(contentDir, "Sound Bank.xsb"))))
             {
-                writer.Write(Encoding.ASCII.GetBytes("SDBK"));
-                writer.Write((ushort)46);
-                writer.Write((ushort)43);
-                writer.Write((ushort)0);
-                writer.Write(0L);
-                writer.Write((byte)1);
+                WriteXactHeader(writer, "SDBK", 43, 1);
                 writer.Write((ushort)cues.Count); //simple cues
                 writer.Write((ushort)0);          //complex cues
                 writer.Write((ushort)0);
