@@ -85,7 +85,8 @@ namespace GameTests
             }
         }
 
-        //I3: Load with no save shows the no-data message; in trial it shows the trial message
+        //I3: Load with no save shows the no-data message; in trial it shows the trial message,
+        //and the next A clears it
         [Fact]
         public void LoadWithoutSaveOrInTrial()
         {
@@ -97,9 +98,12 @@ namespace GameTests
                 Assert.True(Get<bool>(game, "titleScreen"));
                 Press(game, Keys.A);
                 Assert.False(Get<bool>(game, "DATANOTFOUND"));
+                Assert.False(Get<bool>(game, "trialSave"));
 
                 Press(game, Keys.A);
                 Assert.True(Get<bool>(game, "trialSave"));
+                Press(game, Keys.A);
+                Assert.False(Get<bool>(game, "trialSave"));
             }
         }
     }

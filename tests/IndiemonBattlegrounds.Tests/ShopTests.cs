@@ -1,4 +1,5 @@
 using System.Linq;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Sample;
 using Xunit;
@@ -20,7 +21,8 @@ namespace GameTests
             Frames(game, 1);
         }
 
-        //I10: two tiles of the day's list bought at their slot's price, then one refused for want of gold
+        //I10: the second day's list with its prices, two tiles bought at their slot's price, then one
+        //refused for want of gold
         [Fact]
         public void BuyTilesUntilGoldRunsShort()
         {
@@ -29,10 +31,18 @@ namespace GameTests
             {
                 Player player = Indiemon.Player(game);
                 player.Gold = 150;
+                player.ShopDay = 1;
                 OpenShop(game, 0);
                 ShopTileBuy shop = Get<ShopTileBuy>(game, "shopTileBuy");
                 var tiles = Get<System.Collections.Generic.List<IndiemonTile>>(shop, "tilesForSale");
-                Assert.Equal(Get<ShopTileList>(game, "shopTileList").GetTiles1().Select(t => t.Name), tiles.Select(t => t.Name));
+                Assert.Equal(Get<ShopTileList>(game, "shopTileList").GetTiles2().Select(t => t.Name), tiles.Select(t => t.Name));
+
+                //The prices read as XNA's runtime printed them, 240G and not 240.00002G: a glyph a character
+                SpriteBatch sb = new SpriteBatch(game.GraphicsDevice);
+                sb.Begin();
+                shop.DrawPrices(sb);
+                Assert.Equal("20G72G63G112G150G176G240G208G".Length, Get<int>(Get<object>(sb, "_batcher"), "_batchItemCount"));
+                sb.End();
 
                 Press(game, Keys.X);
                 Press(game, Keys.Right);

@@ -106,7 +106,7 @@ namespace GameTests
         }
 
         //Z8: a second player unlocks Armahive; the unlock is saved when the game returns to the main
-        //menu, and is there again after a restart
+        //menu, and is there again after a restart; the next game, for one player, has no second player
         [Fact]
         public void UnlockIsSavedAndLoaded()
         {
@@ -128,6 +128,15 @@ namespace GameTests
                 Until(game, () => Get<int>(end, "fadeIn") >= 255);
                 TestPads.Press(game, TestPads.Start);
                 Until(game, () => Zombies.State(game) == "mainMenu");
+
+                //A one-player game after it has no second player
+                Until(game, () => Get<int>(Get<MainMenu>(game, "mainMenu"), "transIn") == 0);
+                TestPads.Press(game, TestPads.Start);
+                Until(game, () => Zombies.State(game) == "characterSelect");
+                Until(game, () => Get<int>(Get<RosterMenu>(game, "rosterMenu"), "transIn") == 0);
+                Zombies.ChooseFairde(game);
+                Zombies.PlayFirstMap(game);
+                Assert.Null(Get<Player>(gameplay, "p2"));
             }
             string[] lines = File.ReadAllLines(Path.Combine(root, "IndiemonZombiesData", "IndiemonZombiesFile.txt"));
             Assert.Equal(12, lines.Length);

@@ -1108,7 +1108,7 @@ namespace Sample
                             }
                         }
                     }
-                    else if (key.IsKeyDown(Keys.A) && prevKey.IsKeyUp(Keys.A) || pads[i].IsButtonDown(Buttons.A) && prevpad[i].IsButtonUp(Buttons.A))
+                    else if (key.IsKeyDown(Keys.A) && prevKey.IsKeyUp(Keys.A) && i == 0 || pads[i].IsButtonDown(Buttons.A) && prevpad[i].IsButtonUp(Buttons.A))
                     {
 
 

@@ -93,7 +93,8 @@ namespace Sample
                     Content.Load<Texture2D>("Adventure//Monster5"), Content.Load<Texture2D>("Adventure//Monster6"), Content.Load<Texture2D>("Adventure//Monster7"), Content.Load<Texture2D>("Adventure//Monster8"),
                     Content.Load<Texture2D>("Adventure//Boss1"), Content.Load<Texture2D>("Adventure//Boss4"), Content.Load<Texture2D>("Adventure//Boss2"), Content.Load<Texture2D>("Adventure//Boss3"),
                     Content.Load<Texture2D>("Adventure//Grass"), Content.Load<Texture2D>("Adventure//GrassCollision"), Content.Load<Texture2D>("Adventure//Rock"), Content.Load<Texture2D>("Adventure//RockCollision"),
-                    Content.Load<Texture2D>("Adventure//Water"), Content.Load<Texture2D>("Adventure//WaterCollision"), playText, quitText } };
+                    Content.Load<Texture2D>("Adventure//Water"), Content.Load<Texture2D>("Adventure//WaterCollision"), playText, quitText,
+                    pressStart, Content.Load<Texture2D>("Adventure//TitleNewGame") } };
 
             adventureSongs = new Song[] { Content.Load<Song>("Adventure//MapSong"), Content.Load<Song>("Adventure//BattleSong") };
         }

@@ -91,6 +91,7 @@ namespace ZombiePixels4
         public void AssignPlayers(Player p1)
         {
             this.p1 = p1;
+            this.p2 = null;
 
             endGame.SetIndexs(p1.GetIndex());
         }
