@@ -130,10 +130,7 @@ namespace GameTests
                 Until(game, () => Zombies.State(game) == "mainMenu");
 
                 //A one-player game after it has no second player
-                Until(game, () => Get<int>(Get<MainMenu>(game, "mainMenu"), "transIn") == 0);
-                TestPads.Press(game, TestPads.Start);
-                Until(game, () => Zombies.State(game) == "characterSelect");
-                Until(game, () => Get<int>(Get<RosterMenu>(game, "rosterMenu"), "transIn") == 0);
+                Zombies.OpenRoster(game);
                 Zombies.ChooseFairde(game);
                 Zombies.PlayFirstMap(game);
                 Assert.Null(Get<Player>(gameplay, "p2"));

@@ -28,11 +28,18 @@ namespace GameTests
         public static Game1 Roster()
         {
             Game1 game = Start();
+            OpenRoster(game);
+            return game;
+        }
+
+        //Start on the title once it has come in, and the roster once it has come in
+        public static void OpenRoster(Game1 game)
+        {
+            Until(game, () => Get<int>(Get<MainMenu>(game, "mainMenu"), "transIn") == 0);
             TestPads.Press(game, TestPads.Start);
             Until(game, () => State(game) == "characterSelect");
             Until(game, () => Get<int>(Get<RosterMenu>(game, "rosterMenu"), "transIn") == 0);
             Frames(game, 1);
-            return game;
         }
 
         //Holds a pad's left stick for a number of frames
