@@ -104,7 +104,7 @@ namespace Sample
 
             enemyAtkTimer++;
 
-            if (enemyAtkTimer > 75 && enemies.Count > 0 && ship.Alive())
+            if (enemyAtkTimer > timing && enemies.Count > 0 && ship.Alive())
             {
                 int count = 0;
 

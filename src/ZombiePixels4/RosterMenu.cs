@@ -142,6 +142,7 @@ namespace ZombiePixels4
 
             playGame = false;
             exit = false;
+            confirmExit = false;
 
             colorNum1 = 255;
             colorNum2 = 255;

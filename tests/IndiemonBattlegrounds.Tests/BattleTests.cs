@@ -1,3 +1,5 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Sample;
 using Xunit;
@@ -19,6 +21,13 @@ namespace GameTests
                 Assert.True(player.TutorialBattle);
                 Indiemon.Battlegrounds(game);
                 Assert.False(player.TutorialBattle);
+
+                //Opened again, the tutorial pages through and closes as the first time
+                TutorialBattle tutorial = Get<TutorialBattle>(game, "tutorialBattle");
+                tutorial.Open();
+                for (int i = 0; i < 50 && tutorial.isBusy(); i++)
+                    Press(game, Keys.A);
+                Assert.False(tutorial.isBusy());
 
                 BattlegroundsMenu menu = Get<BattlegroundsMenu>(game, "MENUbattlegrounds");
                 Assert.Equal(0, menu.menuBattlegroundsNum());
@@ -82,6 +91,36 @@ namespace GameTests
                 Until(game, () => !Get<bool>(game, "inBattle"));
                 Assert.Equal(1, Indiemon.Player(game).getLosses[0]);
                 Assert.Equal(0, Indiemon.Player(game).getWins[0]);
+
+                //After the lost battle's dialog, a dialog of one line draws that line
+                CharacterTalk afterTalk = Get<CharacterTalk>(game, "MENUafterBattlCharacterTalk");
+                afterTalk.Show(Rectangle.Empty, "One line");
+                SpriteBatch sb = new SpriteBatch(game.GraphicsDevice);
+                sb.Begin();
+                afterTalk.Draw(sb);
+                sb.End();
+            }
+        }
+
+        //I6: the player places the last tile of the hand, and the opponent's turn comes
+        [Fact]
+        public void LastTileOfTheHand()
+        {
+            UseFreshSaveRoot();
+            using (Game1 game = Indiemon.NewGame(0))
+            {
+                Indiemon.Player(game).TutorialBattle = false;
+                Indiemon.Battlegrounds(game);
+                Battle battle = Indiemon.StartBattle(game);
+                Deck deck = Indiemon.Player(game).getDeck;
+                for (int i = 1; i < 6; i++)
+                    deck.UseHandCard(i);
+
+                Press(game, Keys.A);
+                Indiemon.MoveToFreeSpace(game, battle);
+                Press(game, Keys.A);
+                Assert.True(Get<bool>(battle, "opponentsTurn"));
+                Assert.All(deck.Hand, tile => Assert.Equal("null", tile.Name));
             }
         }
 

@@ -66,21 +66,25 @@ namespace GameTests
             for (int i = 0; i < 10000 && (Get<bool>(game, "inBattle") || afterTalk.isBusy()); i++)
             {
                 if (Get<bool>(battle, "playerTurn") && Get<bool>(battle, "gridMenu"))
-                {
-                    Grid grid = Get<Grid>(battle, "grid");
-                    int free = 0;
-                    while (grid.spaces[free % 3, free / 3].isUsed())
-                        free++;
-                    for (int x = 0; x < free % 3; x++)
-                        Press(game, Keys.Right);
-                    for (int y = 0; y < free / 3; y++)
-                        Press(game, Keys.Down);
-                }
+                    MoveToFreeSpace(game, battle);
                 Press(game, Keys.A);
                 
             }
             Assert.False(Get<bool>(game, "inBattle"));
             Until(game, () => !afterTalk.isBusy() && Get<bool>(game, "battleGroundsMenu"));
+        }
+
+        //Moves the grid's cursor from the first space to the first free one
+        public static void MoveToFreeSpace(Game1 game, Battle battle)
+        {
+            Grid grid = Get<Grid>(battle, "grid");
+            int free = 0;
+            while (grid.spaces[free % 3, free / 3].isUsed())
+                free++;
+            for (int x = 0; x < free % 3; x++)
+                Press(game, Keys.Right);
+            for (int y = 0; y < free / 3; y++)
+                Press(game, Keys.Down);
         }
 
         //Enters the battle against the chosen opponent and passes its dialog up to the player's first turn

@@ -49,9 +49,14 @@ namespace GameTests
                 Assert.False(PlayerTakesTileAbove(game, Tile(look, "Stone", 0, 0, 1, 0), Tile(look, "Stone", 0, 0, 0, 0)));
 
                 //Aqua is strong against Flame: the enemy's attack drops by one and an equal attack wins;
-                //Flame is weak against Aqua: its own attack drops by one and a stronger one is blocked
+                //Flame is weak against Aqua: its own attack drops by one and a stronger one is blocked;
+                //a reset tile gets its attack back, each time it is reset
                 Assert.True(PlayerTakesTileAbove(game, Tile(look, "Flame", 0, 0, 2, 0), Tile(look, "Aqua", 2, 0, 0, 0)));
-                Assert.False(PlayerTakesTileAbove(game, Tile(look, "Aqua", 0, 0, 1, 0), Tile(look, "Flame", 2, 0, 0, 0)));
+                IndiemonTile flame = Tile(look, "Flame", 2, 0, 0, 0);
+                flame.Reset();
+                Assert.False(PlayerTakesTileAbove(game, Tile(look, "Aqua", 0, 0, 1, 0), flame));
+                flame.Reset();
+                Assert.Equal(new[] { 2, 0, 0, 0 }, flame.Atk);
 
                 //Every element's strength is another's weakness, and none is strong against itself
                 Grid grid = new Grid(3, Get<Texture2D[]>(Get<Battle>(game, "battle"), "gridTexs"), Get<SoundBank>(game, "soundBank"));

@@ -243,6 +243,16 @@ namespace GameTests
                 Press(game, Keys.Enter);
                 Assert.Equal(2, Get<int>(spaceship, "lvl"));
                 Assert.Equal(32, formation.Count);
+
+                //Level 2 sends a ship to attack every 72 frames, sooner than level 1's 76
+                enemies.Reset();
+                int frames = 0;
+                do
+                {
+                    enemies.UpdateEnemies(ship.Bullets(), 2, ship);
+                    frames++;
+                } while (Get<int>(enemies, "enemyAtkTimer") != 0 && frames < 100);
+                Assert.Equal(72, frames);
                 Until(game, () => Get<System.Collections.IList>(Get<AsteroidManager>(spaceship, "asteroids"), "asteroids").Count > 0, 1000);
 
                 Until(game, () => ship.GameOver(), 20000);

@@ -37,7 +37,8 @@ namespace GameTests
             }
         }
 
-        //Z2: Exit on the roster asks first, B takes it back, A quits
+        //Z2: Exit on the roster asks first, B takes it back, A quits; the roster reset and opened
+        //again asks no more and takes a character
         [Fact]
         public void RosterExitAsksThenQuits()
         {
@@ -55,6 +56,11 @@ namespace GameTests
                 TestPads.Press(game, TestPads.A);
                 TestPads.Press(game, TestPads.A);
                 Assert.True(exited);
+
+                roster.Reset();
+                roster.Open(Get<SaveData>(game, "saveData").CharactersUnlocked, Microsoft.Xna.Framework.PlayerIndex.One);
+                Until(game, () => Get<int>(roster, "transIn") == 0);
+                Zombies.ChooseFairde(game);
             }
         }
 

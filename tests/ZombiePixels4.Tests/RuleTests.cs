@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 using ZombiePixels4;
@@ -39,6 +41,13 @@ namespace GameTests
                     }
                     Assert.True(zombies.WaveGoing());
                 }
+
+                //Each kind of zombie is faster in a later wave
+                Texture2D tex = Get<Texture2D>(zombies, "zomTex");
+                float Speed(Zombie zombie) => Get<float>(zombie, "speed");
+                Assert.True(Speed(new ZombieBasic(tex, Vector2.Zero, new Random(1), 1, 20)) > Speed(new ZombieBasic(tex, Vector2.Zero, new Random(1), 1, 1)));
+                Assert.True(Speed(new ZombieSkeleton(tex, Vector2.Zero, new Random(1), 20, 0)) > Speed(new ZombieSkeleton(tex, Vector2.Zero, new Random(1), 1, 0)));
+                Assert.True(Speed(new ZombieSkelking(tex, Vector2.Zero, new Random(1), 20, 0)) > Speed(new ZombieSkelking(tex, Vector2.Zero, new Random(1), 1, 0)));
             }
         }
 
@@ -77,7 +86,8 @@ namespace GameTests
             }
         }
 
-        //The shop's stat prices double with each level bought, and a life can't be bought above two
+        //The shop's stat prices double with each level bought, and a life can't be bought above two;
+        //an attack's damage bought in the shop is the damage its bullets deal
         [Fact]
         public void ShopStatPrices()
         {
@@ -106,6 +116,21 @@ namespace GameTests
                 shop.Purchase();
                 Assert.Equal(4000, stats.exp);
                 Assert.Equal(3, stats.lives);
+
+                //Dracoda buys Fire Breath, then its damage
+                Player dracoda = game.LoadChar(8, PlayerIndex.One, Get<TextureLists>(game, "texList").extraPlayerTexs);
+                BulletManager bullets = Get<BulletManager>(dracoda, "bulletManager");
+                shop = Get<ShopMenu>(dracoda, "shopMenu");
+                shop.Open(bullets, stats);
+                foreach (int button in new[] { TestPads.DPadRight, TestPads.DPadRight, TestPads.A, TestPads.DPadDown, TestPads.A })
+                {
+                    TestPads.Hold(0, button, true);
+                    shop.Controls();
+                    TestPads.Hold(0, button, false);
+                    shop.Controls();
+                }
+                Assert.Equal(2, bullets.AtkList.GetMaxAttributes[1].damageLvl);
+                Assert.Equal(bullets.AtkList.GetAtkAttributes.GetAttribute(1).damage, bullets.AtkList.GetBullet(1, Vector2.Zero, 0)[0].Damage());
             }
         }
     }

@@ -30,7 +30,7 @@ namespace Sample
             while (!a)
             {
                 a = true;
-                position = new Vector2(rnd.Next(2, 23) * 16, rnd2.Next(2, 23) * 16);
+                position = new Vector2(rnd.Next(2, 23) * 16, rnd.Next(2, 23) * 16);
 
                 base.Update();
 

@@ -22,7 +22,7 @@ namespace ZombiePixels4
 
             rect = new Rectangle(0, 0, 31, 46);
 
-            speed = 1 + (secondarySpeed / 100) + (roundWave / 100);
+            speed = 1 + (secondarySpeed / 100) + (roundWave / 100f);
 
             health = 1 + extraHealth;
         }

@@ -61,7 +61,7 @@ namespace ZombiePixels4.AtkLists
             AtkAttributes atk = atkAttributes.GetAttribute(1);
             List<Bullet> bullets = new List<Bullet>();
             bullets.Add(new Bullet(atk.tex, position, rotation, atk.speed, atk.lifeSpan,
-                                 atk.animate, atk.drawRotation, atk.rotateAround, false, 5));
+                                 atk.animate, atk.drawRotation, atk.rotateAround, false, atk.damage));
             return bullets;
         }
         public List<Bullet> GetFireStorm(Vector2 position, float rotation)

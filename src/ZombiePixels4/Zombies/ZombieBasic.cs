@@ -16,7 +16,7 @@ namespace ZombiePixels4
             origin = new Vector2(30, 40) / 2;
             rect = new Rectangle(0, 0, 30, 40);
 
-            speed += random / 100 + roundWave / 100;
+            speed += random / 100 + roundWave / 100f;
         }
         // For setting zombie health depending on round.
         public ZombieBasic(Texture2D tex, Vector2 position, Random rnd, int health, int roundWave) : base(tex, position)
@@ -27,7 +27,7 @@ namespace ZombiePixels4
             rect = new Rectangle(0, 0, 30, 40);
             this.health = health;
 
-            speed += random / 100 + roundWave / 100;
+            speed += random / 100 + roundWave / 100f;
         }
 
         public override Rectangle GetColRect()

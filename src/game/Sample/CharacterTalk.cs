@@ -109,6 +109,7 @@ namespace Sample
 
             this.dialog = dialog;
             this.rect = rect;
+            dialogNum = 10;
             show = true;
             isAlive = true;
 
@@ -118,6 +119,7 @@ namespace Sample
         {
             this.dialog = new string[] { dialog };
             this.rect = rect;
+            dialogNum = 10;
             show = true;
             isAlive = true;
 

@@ -43,6 +43,7 @@ namespace Sample
         public void Open()
         {
             menuOpen = true; 
+            fadeOut = 255;
         }
         public void Close()
         {

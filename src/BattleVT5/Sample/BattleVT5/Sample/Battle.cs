@@ -460,7 +460,7 @@ namespace Sample
                         gridMenu = false;
                         cardMenu = true;
                         cardNum = 0;
-                        while (cardNum > 5 || deck.Hand[cardNum].Name.Equals("null"))
+                        while (cardNum < 5 && deck.Hand[cardNum].Name.Equals("null"))
                             cardNum++;
 
                         checkGridX = gridNumX;

@@ -87,7 +87,7 @@ namespace Sample
         public void Reset()
         {
             name = tempName;
-            atk = tempAtk;
+            atk = new int[4] { tempAtk[0], tempAtk[1], tempAtk[2], tempAtk[3] };
         }
 
         public void Update()
