@@ -64,9 +64,7 @@ namespace GameTests
             UseFreshSaveRoot();
             using (Game1 game = Indiemon.NewGame(0))
             {
-                Indiemon.Player(game).TutorialBattle = false;
-                Indiemon.Battlegrounds(game);
-                Battle battle = Indiemon.StartBattle(game);
+                Battle battle = Indiemon.BattleWithoutTutorial(game);
 
                 ElementGuide guide = Get<ElementGuide>(battle, "elementGuide");
                 Press(game, Keys.Y);
@@ -109,9 +107,7 @@ namespace GameTests
             UseFreshSaveRoot();
             using (Game1 game = Indiemon.NewGame(0))
             {
-                Indiemon.Player(game).TutorialBattle = false;
-                Indiemon.Battlegrounds(game);
-                Battle battle = Indiemon.StartBattle(game);
+                Battle battle = Indiemon.BattleWithoutTutorial(game);
                 Deck deck = Indiemon.Player(game).getDeck;
                 for (int i = 1; i < 6; i++)
                     deck.UseHandCard(i);
@@ -133,10 +129,8 @@ namespace GameTests
             using (Game1 game = Indiemon.NewGame(0))
             {
                 Player player = Indiemon.Player(game);
-                player.TutorialBattle = false;
                 player.getWins[18] = 1;
-                Indiemon.Battlegrounds(game);
-                Battle battle = Indiemon.StartBattle(game);
+                Battle battle = Indiemon.BattleWithoutTutorial(game);
                 PauseScreen pause = Get<PauseScreen>(battle, "pauseScreen");
                 Press(game, Keys.RightShift);
                 Until(game, () => pause.CanControl());

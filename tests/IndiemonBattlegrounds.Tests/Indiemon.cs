@@ -104,6 +104,14 @@ namespace GameTests
             return battle;
         }
 
+        //From the main menu to the battle against the chosen opponent, without the tutorial, up to the player's first turn
+        public static Battle BattleWithoutTutorial(Game1 game)
+        {
+            Player(game).TutorialBattle = false;
+            Battlegrounds(game);
+            return StartBattle(game);
+        }
+
         public static Player Player(Game1 game)
         {
             return Get<Player>(game, "player");
