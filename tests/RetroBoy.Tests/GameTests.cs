@@ -244,7 +244,7 @@ namespace GameTests
                 Assert.Equal(2, Get<int>(spaceship, "lvl"));
                 Assert.Equal(32, formation.Count);
 
-                //Level 2 sends a ship to attack every 72 frames, sooner than level 1's 76
+                //Level 2 sends a ship to attack every 72 frames: 75 less twice the level, and one more
                 enemies.Reset();
                 int frames = 0;
                 do
