@@ -175,7 +175,7 @@ namespace Sample
             List.Add(tileList.getDewrana());
             List.Add(tileList.getFlamba());
             List.Add(tileList.getLief());
-            List.Add(tileList.geMontike());
+            List.Add(tileList.getMontike());
             List.Add(tileList.getMounspike());
             List.Add(tileList.getStravolc());
             List.Add(tileList.getTrimite());
@@ -234,7 +234,7 @@ namespace Sample
                 if (tempNum == 2 ||
                     tempNum == 6 ||
                     tempNum == 10)
-                    prices[i] -= (int)((float)100 * 
+                    prices[i] -= (int)(100 * 
                         ((float)(rndGen.Next(1, 10)) / 10));
 
                 #endregion

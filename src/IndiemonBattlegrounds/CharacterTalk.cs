@@ -126,9 +126,9 @@ namespace Sample
         }
 
 
-        public void SetDialogs(string lose, string win, Rectangle rect)
+        public void SetDialogs(string win, string lose, Rectangle rect)
         {
-            this.dialog = new string[] { lose, win };
+            this.dialog = new string[] { win, lose };
             this.rect = rect;
         }
 

@@ -124,8 +124,8 @@ namespace Sample
             deck.addtile(tileList.getArmarat());
             deck.addtile(tileList.getCole());
             deck.addtile(tileList.getCole());
-            deck.addtile(tileList.geMontike());
-            deck.addtile(tileList.geMontike());
+            deck.addtile(tileList.getMontike());
+            deck.addtile(tileList.getMontike());
             deck.addtile(tileList.getHiglet());
             starterDecks[2] = deck;
         }
@@ -189,7 +189,7 @@ namespace Sample
             deck.addtile(tileList.getArmarat());
             deck.addtile(tileList.getCole());
             deck.addtile(tileList.getHiglet());
-            deck.addtile(tileList.geMontike());
+            deck.addtile(tileList.getMontike());
             deck.addtile(tileList.getCole());
             deck.addtile(tileList.getTrimite());
             deck.addtile(tileList.getMuskashroom());
@@ -198,7 +198,7 @@ namespace Sample
             deck.addtile(tileList.getTedabear());
             deck.addtile(tileList.getPetihop());
             deck.addtile(tileList.getTedabear());
-            deck.addtile(tileList.geMontike());
+            deck.addtile(tileList.getMontike());
             deck.addtile(tileList.getHiglet());
             deck.addtile(tileList.getArmarat());
             deck.addtile(tileList.getToxiskunk());
@@ -489,7 +489,7 @@ namespace Sample
             deck.addtile(tileList.getMounspike());
             deck.addtile(tileList.getParamantis());
             deck.addtile(tileList.getPetaslam());
-            deck.addtile(tileList.geMontike());
+            deck.addtile(tileList.getMontike());
 
 
             enemies[13] = new Enemy(deck, 2, 400, arenaTexs[1], cD.getDialogs()[13], songs[1]);//Kind 14

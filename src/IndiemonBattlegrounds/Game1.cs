@@ -68,7 +68,7 @@ namespace Sample
         EnemyList enemyList;
         BattlegroundsMenu MENUbattlegrounds;
         CharacterTalk MENUcharacterTalk;
-        CharacterTalk MENUafterBattlCharacterTalk;
+        CharacterTalk MENUafterBattleCharacterTalk;
 
         Boolean inBattle = false;
 
@@ -289,7 +289,7 @@ namespace Sample
 
 
             MENUcharacterTalk = new CharacterTalk(Content.Load<Texture2D>("Characters"), Content.Load<Texture2D>("Dialog"), Content.Load<SpriteFont>("font2"), Content.Load<Texture2D>("battleBoardBackground"));
-            MENUafterBattlCharacterTalk = new CharacterTalk(Content.Load<Texture2D>("Characters"), Content.Load<Texture2D>("Dialog"), Content.Load<SpriteFont>("font2"), Content.Load<Texture2D>("battleBoardBackground"));
+            MENUafterBattleCharacterTalk = new CharacterTalk(Content.Load<Texture2D>("Characters"), Content.Load<Texture2D>("Dialog"), Content.Load<SpriteFont>("font2"), Content.Load<Texture2D>("battleBoardBackground"));
 
             //MENUS
 
@@ -468,13 +468,13 @@ namespace Sample
 
 
 
-                                MENUafterBattlCharacterTalk.ShowWon();
+                                MENUafterBattleCharacterTalk.ShowWon();
                             }
                             else
                             {
                                 //Player Lost...
                                 player.getLosses[MENUbattlegrounds.menuBattlegroundsNum()]++;
-                                MENUafterBattlCharacterTalk.ShowLost();
+                                MENUafterBattleCharacterTalk.ShowLost();
                             }
 
                             //NEW DAY!
@@ -483,11 +483,11 @@ namespace Sample
                             MENUbattlegrounds.setWinsLosses(player.getWins[MENUbattlegrounds.menuBattlegroundsNum()], player.getLosses[MENUbattlegrounds.menuBattlegroundsNum()], player.Gold);
                         }
                     }
-                    else if (MENUafterBattlCharacterTalk.isBusy())
+                    else if (MENUafterBattleCharacterTalk.isBusy())
                     {
 
 
-                        if (MENUafterBattlCharacterTalk.isReading())
+                        if (MENUafterBattleCharacterTalk.isReading())
                             ControlsDialogAfterBattle();
 
 
@@ -609,9 +609,9 @@ namespace Sample
 
                     //Set dialogs for the aftermath
                     if (player.getWins[num] == 0)
-                        MENUafterBattlCharacterTalk.SetDialogs(enemy.GetDialogs().getFirstWon(), enemy.GetDialogs().getRandomLose(), enemy.GetDialogs().GetRect());
+                        MENUafterBattleCharacterTalk.SetDialogs(enemy.GetDialogs().getFirstWon(), enemy.GetDialogs().getRandomLose(), enemy.GetDialogs().GetRect());
                     else
-                        MENUafterBattlCharacterTalk.SetDialogs(enemy.GetDialogs().getRandomWin(), enemy.GetDialogs().getRandomLose(), enemy.GetDialogs().GetRect());
+                        MENUafterBattleCharacterTalk.SetDialogs(enemy.GetDialogs().getRandomWin(), enemy.GetDialogs().getRandomLose(), enemy.GetDialogs().GetRect());
                 }
 
                     //Move selected right, left, up, down
@@ -651,7 +651,7 @@ namespace Sample
 
             if (key.IsKeyDown(Keys.A) && prevKey.IsKeyUp(Keys.A) || pad.IsButtonDown(Buttons.A) && prevPad.IsButtonUp(Buttons.A) || pad.IsButtonDown(Buttons.B) && prevPad.IsButtonUp(Buttons.B))
             {
-                MENUafterBattlCharacterTalk.HideKill();
+                MENUafterBattleCharacterTalk.HideKill();
                 soundBank.PlayCue("select");
                 //If win game!
                 if (player.getWins[18] == 1 && !player.WonGame)
@@ -1294,7 +1294,7 @@ namespace Sample
             MENUbattlegrounds.Draw(spriteBatch, player.getWins);
 
             MENUcharacterTalk.Draw(spriteBatch);
-            MENUafterBattlCharacterTalk.Draw(spriteBatch);
+            MENUafterBattleCharacterTalk.Draw(spriteBatch);
 
             if (!battleGroundsMenu && !inBattle && !MENUdeckEditor.isOpen() && !shopTileBuy.isOpen() && !shopBooster.isOpen())
                 shopSell.Draw(spriteBatch);

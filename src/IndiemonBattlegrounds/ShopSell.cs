@@ -66,13 +66,13 @@ namespace Sample
             {
                 if (player.BoxCards.Count % 6 == 0 && player.BoxCards.Count != 0)
                 {
-                    if (pageNum != (int)((float)(player.BoxCards.Count) / 6) - 1)
+                    if (pageNum != player.BoxCards.Count / 6 - 1)
                     {
                         pageNum++;
                         soundbank.PlayCue("whoosh");
                     }
                 }
-                else if (pageNum != ((int)((float)(player.BoxCards.Count) / 6)))
+                else if (pageNum != (player.BoxCards.Count / 6))
                 {
                     pageNum++;
                     soundbank.PlayCue("whoosh");
@@ -90,10 +90,10 @@ namespace Sample
             
                 if (player.BoxCards.Count % 6 == 0 && player.BoxCards.Count != 0)
                 {
-                    if ((pageNum - 1) == (int)((float)(player.BoxCards.Count) / 6) - 1)
+                    if ((pageNum - 1) == player.BoxCards.Count / 6 - 1)
                         pageNum--;
                 }
-                else if ((pageNum - 1) == ((int)((float)(player.BoxCards.Count) / 6)))
+                else if ((pageNum - 1) == (player.BoxCards.Count / 6))
                     pageNum--;
             }
         }

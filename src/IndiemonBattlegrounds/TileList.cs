@@ -210,7 +210,7 @@ namespace Sample
             else if (name.Equals("Moltarock"))
                 return getMoltarock();
             else if (name.Equals("Montike"))
-                return geMontike();
+                return getMontike();
             else if (name.Equals("Mounspike"))
                 return getMounspike();
             else if (name.Equals("Mountig"))
@@ -814,7 +814,7 @@ namespace Sample
             return new IndiemonTile("Moltarock", new int[] { 3, 0, 0, 1 }, "Flame", indiemonTexs[90], spikeTex, tileTex, tileElementTex[1], 110);
         }
         
-        public IndiemonTile geMontike()
+        public IndiemonTile getMontike()
         {
             return new IndiemonTile("Montike", new int[] { 0, 0, -1, 1 }, "Stone", indiemonTexs[91], spikeTex, tileTex, tileElementTex[5], 35);
         }

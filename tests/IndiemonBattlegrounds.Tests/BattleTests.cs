@@ -91,7 +91,7 @@ namespace GameTests
                 Assert.Equal(0, Indiemon.Player(game).getWins[0]);
 
                 //After the lost battle's dialog, a dialog of one line draws that line
-                CharacterTalk afterTalk = Get<CharacterTalk>(game, "MENUafterBattlCharacterTalk");
+                CharacterTalk afterTalk = Get<CharacterTalk>(game, "MENUafterBattleCharacterTalk");
                 afterTalk.Show(Rectangle.Empty, "One line");
                 SpriteBatch sb = new SpriteBatch(game.GraphicsDevice);
                 sb.Begin();
@@ -138,7 +138,7 @@ namespace GameTests
                 Press(game, Keys.A);
                 Until(game, () => !Get<bool>(game, "inBattle"));
 
-                CharacterTalk afterTalk = Get<CharacterTalk>(game, "MENUafterBattlCharacterTalk");
+                CharacterTalk afterTalk = Get<CharacterTalk>(game, "MENUafterBattleCharacterTalk");
                 Until(game, () => afterTalk.isReading());
                 Press(game, Keys.A);
                 Assert.True(Get<bool>(game, "credits"));

@@ -62,7 +62,7 @@ namespace GameTests
             Press(game, Keys.A);
             Assert.True(Get<bool>(game, "inBattle"));
             Battle battle = Get<Battle>(game, "battle");
-            CharacterTalk afterTalk = Get<CharacterTalk>(game, "MENUafterBattlCharacterTalk");
+            CharacterTalk afterTalk = Get<CharacterTalk>(game, "MENUafterBattleCharacterTalk");
             for (int i = 0; i < 10000 && (Get<bool>(game, "inBattle") || afterTalk.isBusy()); i++)
             {
                 if (Get<bool>(battle, "playerTurn") && Get<bool>(battle, "gridMenu"))
