@@ -8,7 +8,7 @@ using System;
 namespace Sample {
     class Adventure : GameScreen {
         Texture2D mapTex, colTex, charTex, gameOverTex, battleTex, arrowTex;
-        Texture2D[] crytalTexs;
+        Texture2D[] crystalTexs;
         GamePadState prevPad;
         Rectangle pRect = new Rectangle(200, 175, 25, 25);
         Song gameSong, battleSong;
@@ -40,7 +40,7 @@ namespace Sample {
             this.battleTex = texs[8];
             this.arrowTex = texs[9];
             this.gameOverTex = texs[10];
-            this.crytalTexs = new Texture2D[] { texs[11], texs[12], texs[13] };
+            this.crystalTexs = new Texture2D[] { texs[11], texs[12], texs[13] };
             this.titleScreens = new Texture2D[] { texs[2], texs[3], texs[4], texs[5], texs[6], texs[7] };
             this.battleSong = battleSong;
             this.gameSong = gameSong;
@@ -99,7 +99,7 @@ namespace Sample {
             }
         }
         public void pauseController() {
-            GamePadState pad = GamePad.GetState(this.index);
+            GamePadState pad = GamePad.GetState(this.playerIndex);
             if (pad.IsButtonUp(Buttons.Y) && this.prevPad.IsButtonDown(Buttons.Y)) {
                 this.gamePaused = false;
             } else if (pad.IsButtonDown(Buttons.A) && this.prevPad.IsButtonUp(Buttons.A)) {
@@ -118,7 +118,7 @@ namespace Sample {
             this.prevPad = pad;
         }
         public void titleController() {//start
-            GamePadState pad = GamePad.GetState(this.index);
+            GamePadState pad = GamePad.GetState(this.playerIndex);
             if (pad.IsButtonDown(Buttons.Y) && this.prevPad.IsButtonUp(Buttons.Y)) {
                 this.titleScreen = false;
                 this.showDialog = true;
@@ -128,7 +128,7 @@ namespace Sample {
             this.prevPad = pad;
         }
         public void pretitleController() {
-            GamePadState pad = GamePad.GetState(this.index);
+            GamePadState pad = GamePad.GetState(this.playerIndex);
             if (pad.IsButtonDown(Buttons.A) && this.prevPad.IsButtonUp(Buttons.A)) {
                 this.preTitle = false;
             } else if (pad.IsButtonDown(Buttons.B) && this.prevPad.IsButtonUp(Buttons.B)) {
@@ -140,7 +140,7 @@ namespace Sample {
             return false;
         }
         public void gameController() {
-            GamePadState pad = GamePad.GetState(this.index);
+            GamePadState pad = GamePad.GetState(this.playerIndex);
             if (this.showDialog) {
                 if ((pad.IsButtonDown(Buttons.Y) && this.prevPad.IsButtonUp(Buttons.Y)) || (pad.IsButtonDown(Buttons.A) && this.prevPad.IsButtonUp(Buttons.A))) {
                     this.showDialog = false;
@@ -254,7 +254,7 @@ namespace Sample {
             this.prevPad = pad;
         }
         public void gameOverController() {
-            GamePadState pad = GamePad.GetState(this.index);
+            GamePadState pad = GamePad.GetState(this.playerIndex);
 
             if (pad.IsButtonUp(Buttons.Y) && this.prevPad.IsButtonDown(Buttons.Y)) {
                 MediaPlayer.Play(gameSong);
@@ -377,7 +377,7 @@ namespace Sample {
             }
         }
         public void battleController() {
-            GamePadState pad = GamePad.GetState(this.index);
+            GamePadState pad = GamePad.GetState(this.playerIndex);
             if (((pad.IsButtonDown(Buttons.DPadDown) && this.prevPad.IsButtonUp(Buttons.DPadDown)) || (pad.IsButtonDown(Buttons.LeftThumbstickDown) && prevPad.IsButtonUp(Buttons.LeftThumbstickDown)))) {
                 if (battleNum < 2)
                     battleNum++;
@@ -587,11 +587,11 @@ namespace Sample {
             }
             if (crystal.X != 0) {
                 if (this.area.Equals("grass"))
-                    spriteBatch.Draw(crytalTexs[0], crystal, Color.White);
+                    spriteBatch.Draw(crystalTexs[0], crystal, Color.White);
                 if (this.area.Equals("rock"))
-                    spriteBatch.Draw(crytalTexs[1], crystal, Color.White);
+                    spriteBatch.Draw(crystalTexs[1], crystal, Color.White);
                 if (this.area.Equals("water"))
-                    spriteBatch.Draw(crytalTexs[2], crystal, Color.White);
+                    spriteBatch.Draw(crystalTexs[2], crystal, Color.White);
             }
             //battle
             if (inBattle) {

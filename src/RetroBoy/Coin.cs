@@ -19,7 +19,7 @@ namespace Sample
 
         public Rectangle getColRect()
         {
-            return new Rectangle((int)position.X + (int)(12), (int)position.Y + (int)(12), imageRect.Width - 24, imageRect.Height - 24);
+            return new Rectangle((int)position.X + 12, (int)position.Y + 12, imageRect.Width - 24, imageRect.Height - 24);
         }
 
         public Vector2 Position

@@ -60,7 +60,7 @@ namespace Sample
             {
                 title = true;
                 die = false;
-                bird = new FlappyChar(texs[0], new Vector2(50, 200), index);
+                bird = new FlappyChar(texs[0], new Vector2(50, 200), playerIndex);
                 pipes = new PipeManager(texs[2]);
 
                 if (score > highScore)
@@ -75,7 +75,7 @@ namespace Sample
 
         public void Controller()
         {
-            GamePadState pad = GamePad.GetState(index);
+            GamePadState pad = GamePad.GetState(playerIndex);
             KeyboardState key = Keyboard.GetState();
 
             if (superTitle)

@@ -7,7 +7,6 @@ namespace Sample
 	{
 		protected Texture2D[] texs;
 		protected PlayerIndex playerIndex;
-		protected PlayerIndex index { get { return playerIndex; } }
 
 		protected SpriteFont font;
 

@@ -16,7 +16,7 @@ namespace Sample
         private Texture2D indiemonTex;
         private Texture2D electricTex;
 
-        private Bird bird;
+        private FlappyChar bird;
         private List<Indiemon> indiemon = new List<Indiemon>();
         private int count = 49;
         private int createCountNum = 50;
@@ -29,7 +29,7 @@ namespace Sample
             this.coinTex2 = coinTex2;
         }
 
-        public override void Update(Bird bird, bool inverse)
+        public override void Update(FlappyChar bird, bool inverse)
         {
             base.Update(bird, inverse);
             EnemyUpdate();

@@ -298,7 +298,7 @@ namespace Sample
                 picNum++;
                 if (picNum > 4) picNum = 0;
             }
-            GamePadState pad = GamePad.GetState(index);
+            GamePadState pad = GamePad.GetState(playerIndex);
             if (isTitle || superTitle)
             {
                 titleSnake();
@@ -378,7 +378,7 @@ namespace Sample
         }
         public void Controllers()
         {
-            GamePadState pad = GamePad.GetState(index);
+            GamePadState pad = GamePad.GetState(playerIndex);
             KeyboardState key = Keyboard.GetState();
             if (superTitle)
             {
@@ -405,11 +405,11 @@ namespace Sample
                         {
                             speed = 4;
                             body.Clear();
-                            head = new Head(texs[0], new Vector2(208, 320), index);
+                            head = new Head(texs[0], new Vector2(208, 320), playerIndex);
                             body.Add(new Body(texs[1], new Vector2(208, 320)));
                             body.Add(new Body(texs[1], new Vector2(208, 320)));
                             food = new Food(texs[2], new Vector2(208, 160));
-                            prevpad = GamePad.GetState(index);
+                            prevpad = GamePad.GetState(playerIndex);
                             isTitle = false;
                             score = 0;
                             head.Velocity = new Vector2(0, -16);

@@ -51,7 +51,7 @@ namespace Sample
 
         public override void Update()
         {
-            GamePadState pad = GamePad.GetState(index);
+            GamePadState pad = GamePad.GetState(playerIndex);
 
             if (isTitle || superTitle)
             {
@@ -97,7 +97,7 @@ namespace Sample
 
         public void Controllers()
         {
-            GamePadState pad = GamePad.GetState(index);
+            GamePadState pad = GamePad.GetState(playerIndex);
             KeyboardState key = Keyboard.GetState();
 
             if (superTitle)
@@ -125,7 +125,7 @@ namespace Sample
                     }
                     else if (isTitle)
                     {
-                        prevpad = GamePad.GetState(index);
+                        prevpad = GamePad.GetState(playerIndex);
                         isTitle = false;
 
                         playerScore = 0;
