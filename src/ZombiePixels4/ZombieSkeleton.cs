@@ -21,7 +21,7 @@ namespace ZombiePixels4
 
             float random = rnd.Next(0, 30);
 
-            origin = new Vector2((int)31, (int)48) / 2;
+            origin = new Vector2(31, 48) / 2;
             rect = new Rectangle(0, 0, 31, 48);
             speed = 0.5f + random / 100 + (roundWave / 100f);
             health = 3 + extraHealth;
