@@ -211,10 +211,10 @@ namespace Sample
             int up = 8; 
             int into = 0;
             Texture2D spike = spikeTex[0];
-            if (atk[0] < 0)
+            if (atk[(int)GridValue.Up] < 0)
                 spike = spikeTex[4];
 
-            if (atk[0] == 1 || atk[0] == -1)
+            if (atk[(int)GridValue.Up] == 1 || atk[(int)GridValue.Up] == -1)
             {
                 if (hand)
                     into = 33;
@@ -226,7 +226,7 @@ namespace Sample
                 }
                 sb.Draw(spike, new Vector2(center.X + into, center.Y - up), new Rectangle(0, 0, spikeTex[0].Width, spikeTex[0].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
             }
-            else if (atk[0] == 2 || atk[0] == -2)
+            else if (atk[(int)GridValue.Up] == 2 || atk[(int)GridValue.Up] == -2)
             {
                 if (hand)
                     into = 25;
@@ -239,7 +239,7 @@ namespace Sample
                 sb.Draw(spike, new Vector2(center.X + into, center.Y - up), new Rectangle(0, 0, spikeTex[0].Width, spikeTex[0].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
                 sb.Draw(spike, new Vector2(center.X + space + into, center.Y - up), new Rectangle(0, 0, spikeTex[0].Width, spikeTex[0].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
             }
-            else if (atk[0] == 3 || atk[0] == -3)
+            else if (atk[(int)GridValue.Up] == 3 || atk[(int)GridValue.Up] == -3)
             {
                 if (hand)
                     into = 15;
@@ -253,7 +253,7 @@ namespace Sample
                 sb.Draw(spike, new Vector2(center.X + space + into, center.Y - up), new Rectangle(0, 0, spikeTex[0].Width, spikeTex[0].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
                 sb.Draw(spike, new Vector2(center.X + space * 2 + into, center.Y - up), new Rectangle(0, 0, spikeTex[0].Width, spikeTex[0].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
             }
-            else if (atk[0] == 4 || atk[0] == -4)
+            else if (atk[(int)GridValue.Up] == 4 || atk[(int)GridValue.Up] == -4)
             {
                 if (hand)
                     into = 6;
@@ -276,10 +276,10 @@ namespace Sample
             int up = 18;
             int right = 79;
             Texture2D spike = spikeTex[1];
-            if (atk[1] < 0)
+            if (atk[(int)GridValue.Right] < 0)
                 spike = spikeTex[5];
 
-            if (atk[1] == 1 || atk[1] == -1)
+            if (atk[(int)GridValue.Right] == 1 || atk[(int)GridValue.Right] == -1)
             {
                 if (hand)
                     space = -30;
@@ -290,7 +290,7 @@ namespace Sample
                 }
                 sb.Draw(spike, new Vector2(center.X + right, center.Y - space), new Rectangle(0, 0, spikeTex[1].Width, spikeTex[1].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
             }
-            else if (atk[1] == 2 || atk[1] == -2)
+            else if (atk[(int)GridValue.Right] == 2 || atk[(int)GridValue.Right] == -2)
             {
                 if (hand)
                     space = -22;
@@ -303,7 +303,7 @@ namespace Sample
                 sb.Draw(spike, new Vector2(center.X + right, center.Y - space), new Rectangle(0, 0, spikeTex[1].Width, spikeTex[1].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
                 sb.Draw(spike, new Vector2(center.X + right, center.Y - space + up), new Rectangle(0, 0, spikeTex[1].Width, spikeTex[1].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
             }
-            else if (atk[1] == 3 || atk[1] == -3)
+            else if (atk[(int)GridValue.Right] == 3 || atk[(int)GridValue.Right] == -3)
             {
                 if (hand)
                     space = -14;
@@ -317,7 +317,7 @@ namespace Sample
                 sb.Draw(spike, new Vector2(center.X + right, center.Y - space + up), new Rectangle(0, 0, spikeTex[1].Width, spikeTex[1].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
                 sb.Draw(spike, new Vector2(center.X + right, center.Y - space + up * 2), new Rectangle(0, 0, spikeTex[1].Width, spikeTex[1].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
             }
-            else if (atk[1] == 4 || atk[1] == -4)
+            else if (atk[(int)GridValue.Right] == 4 || atk[(int)GridValue.Right] == -4)
             {
                 if (hand)
                     space = -5;
@@ -340,10 +340,10 @@ namespace Sample
             int down = -74;
             int into = 0;
             Texture2D spike = spikeTex[2];
-            if (atk[2] < 0)
+            if (atk[(int)GridValue.Down] < 0)
                 spike = spikeTex[6];
 
-            if (atk[2] == 1 || atk[2] == -1)
+            if (atk[(int)GridValue.Down] == 1 || atk[(int)GridValue.Down] == -1)
             {
                 if (hand)
                     into = 36;
@@ -355,7 +355,7 @@ namespace Sample
                 }
                 sb.Draw(spike, new Vector2(center.X + into, center.Y - down), new Rectangle(0, 0, spikeTex[2].Width, spikeTex[2].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
             }
-            else if (atk[2] == 2 || atk[2] == -2)
+            else if (atk[(int)GridValue.Down] == 2 || atk[(int)GridValue.Down] == -2)
             {
                 if (hand)
                     into = 27;
@@ -368,7 +368,7 @@ namespace Sample
                 sb.Draw(spike, new Vector2(center.X + into, center.Y - down), new Rectangle(0, 0, spikeTex[2].Width, spikeTex[2].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
                 sb.Draw(spike, new Vector2(center.X + space + into, center.Y - down), new Rectangle(0, 0, spikeTex[2].Width, spikeTex[2].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
             }
-            else if (atk[2] == 3 || atk[2] == -3)
+            else if (atk[(int)GridValue.Down] == 3 || atk[(int)GridValue.Down] == -3)
             {
                 if (hand)
                     into = 17;
@@ -382,7 +382,7 @@ namespace Sample
                 sb.Draw(spike, new Vector2(center.X + space + into, center.Y - down), new Rectangle(0, 0, spikeTex[2].Width, spikeTex[2].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
                 sb.Draw(spike, new Vector2(center.X + space * 2 + into, center.Y - down), new Rectangle(0, 0, spikeTex[2].Width, spikeTex[2].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
             }
-            else if (atk[2] == 4 || atk[2] == -4)
+            else if (atk[(int)GridValue.Down] == 4 || atk[(int)GridValue.Down] == -4)
             {
                 if (hand)
                     into = 8;
@@ -405,10 +405,10 @@ namespace Sample
             int up = 18;
             int left = -10;
             Texture2D spike = spikeTex[3];
-            if (atk[3] < 0)
+            if (atk[(int)GridValue.Left] < 0)
                 spike = spikeTex[7];
 
-            if (atk[3] == 1 || atk[3] == -1)
+            if (atk[(int)GridValue.Left] == 1 || atk[(int)GridValue.Left] == -1)
             {
                 if (hand)
                     space = -30;
@@ -419,7 +419,7 @@ namespace Sample
                 }
                 sb.Draw(spike, new Vector2(center.X + left, center.Y - space), new Rectangle(0, 0, spikeTex[3].Width, spikeTex[3].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
             }
-            else if (atk[3] == 2 || atk[3] == -2)
+            else if (atk[(int)GridValue.Left] == 2 || atk[(int)GridValue.Left] == -2)
             {
                 if (hand)
                     space = -22;
@@ -432,7 +432,7 @@ namespace Sample
                 sb.Draw(spike, new Vector2(center.X + left, center.Y - space), new Rectangle(0, 0, spikeTex[3].Width, spikeTex[3].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
                 sb.Draw(spike, new Vector2(center.X + left, center.Y - space + up), new Rectangle(0, 0, spikeTex[3].Width, spikeTex[3].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
             }
-            else if (atk[3] == 3 || atk[3] == -3)
+            else if (atk[(int)GridValue.Left] == 3 || atk[(int)GridValue.Left] == -3)
             {
                 if (hand)
                     space = -14;
@@ -446,7 +446,7 @@ namespace Sample
                 sb.Draw(spike, new Vector2(center.X + left, center.Y - space + up), new Rectangle(0, 0, spikeTex[3].Width, spikeTex[3].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
                 sb.Draw(spike, new Vector2(center.X + left, center.Y - space + up * 2), new Rectangle(0, 0, spikeTex[3].Width, spikeTex[3].Height), Color.White, 0.0f, origin, imageSize, SpriteEffects.None, 0);
             }
-            else if (atk[3] == 4 || atk[3] == -4)
+            else if (atk[(int)GridValue.Left] == 4 || atk[(int)GridValue.Left] == -4)
             {
                 if (hand)
                     space = -5;
