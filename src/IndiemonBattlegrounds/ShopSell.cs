@@ -72,7 +72,7 @@ namespace Sample
                         soundbank.PlayCue("whoosh");
                     }
                 }
-                else if (pageNum != (player.BoxCards.Count / 6))
+                else if (pageNum != player.BoxCards.Count / 6)
                 {
                     pageNum++;
                     soundbank.PlayCue("whoosh");
@@ -93,7 +93,7 @@ namespace Sample
                     if ((pageNum - 1) == player.BoxCards.Count / 6 - 1)
                         pageNum--;
                 }
-                else if ((pageNum - 1) == (player.BoxCards.Count / 6))
+                else if ((pageNum - 1) == player.BoxCards.Count / 6)
                     pageNum--;
             }
         }
