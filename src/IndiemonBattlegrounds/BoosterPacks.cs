@@ -59,7 +59,6 @@ namespace Sample
             List.Add(tileList.getParamantis());
             List.Add(tileList.getElectaroo());
             List.Add(tileList.getKangacharge());
-            List.Add(tileList.getFairde());
             List.Add(tileList.getFlocub());
             List.Add(tileList.getLazoth());
             List.Add(tileList.getLazidult());
@@ -150,7 +149,6 @@ namespace Sample
             List.Add(tileList.getLizazo());
             List.Add(tileList.getSpira());
             List.Add(tileList.getSpiratomb());
-            List.Add(tileList.getLizazo());
             List.Add(tileList.getHumadro());
             List.Add(tileList.getIcix());
             #endregion
@@ -228,7 +226,7 @@ namespace Sample
             for (int i = 0; i < prices.Length; i++)
             {
                 prices[i] = price;
-                int tempNum = rndGen.Next(0, 10);
+                int tempNum = rndGen.Next(0, 11);
 
                 #region DISCOUNT
                 if (tempNum == 2 ||

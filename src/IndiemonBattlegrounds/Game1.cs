@@ -1526,7 +1526,7 @@ namespace Sample
 
                 }
             }
-            catch { }
+            catch { DATANOTFOUND = true; }
 
 
             // forces the code to wait until the save request is completed.

@@ -348,14 +348,14 @@ namespace Sample
         public void DrawPrices(SpriteBatch sb)
         {
             //Draws the prices for the tiles in the tile shop menu
-            sb.DrawString(font, (tilesForSale[0].Value * 1f).ToString("G7") + "G", new Vector2(95, 184), Color.White);
-            sb.DrawString(font, (tilesForSale[1].Value * 1.2f).ToString("G7") + "G", new Vector2(270, 184), Color.White);
-            sb.DrawString(font, (tilesForSale[2].Value * 1.4f).ToString("G7") + "G", new Vector2(445, 184), Color.White);
-            sb.DrawString(font, (tilesForSale[3].Value * 1.6f).ToString("G7") + "G", new Vector2(620, 184), Color.White);
-            sb.DrawString(font, (tilesForSale[4].Value * 2f).ToString("G7") + "G", new Vector2(95, 363), Color.White);
-            sb.DrawString(font, (tilesForSale[5].Value * 2.2f).ToString("G7") + "G", new Vector2(270, 363), Color.White);
-            sb.DrawString(font, (tilesForSale[6].Value * 2.4f).ToString("G7") + "G", new Vector2(445, 363), Color.White);
-            sb.DrawString(font, (tilesForSale[7].Value * 2.6f).ToString("G7") + "G", new Vector2(620, 363), Color.White);
+            sb.DrawString(font, ((int)(tilesForSale[0].Value * 1f)) + "G", new Vector2(95, 184), Color.White);
+            sb.DrawString(font, ((int)(tilesForSale[1].Value * 1.2f)) + "G", new Vector2(270, 184), Color.White);
+            sb.DrawString(font, ((int)(tilesForSale[2].Value * 1.4f)) + "G", new Vector2(445, 184), Color.White);
+            sb.DrawString(font, ((int)(tilesForSale[3].Value * 1.6f)) + "G", new Vector2(620, 184), Color.White);
+            sb.DrawString(font, ((int)(tilesForSale[4].Value * 2f)) + "G", new Vector2(95, 363), Color.White);
+            sb.DrawString(font, ((int)(tilesForSale[5].Value * 2.2f)) + "G", new Vector2(270, 363), Color.White);
+            sb.DrawString(font, ((int)(tilesForSale[6].Value * 2.4f)) + "G", new Vector2(445, 363), Color.White);
+            sb.DrawString(font, ((int)(tilesForSale[7].Value * 2.6f)) + "G", new Vector2(620, 363), Color.White);
         }
     }
 }
