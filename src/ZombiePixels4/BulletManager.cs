@@ -114,6 +114,7 @@ namespace ZombiePixels4
                             bloodManager.CreateBlood(zombieManager.Zombies[i].GetCenter());
                             zombieManager.PossibleItemCreate(zombieManager.Zombies[i].GetCenter());
                             zombieManager.Zombies.RemoveAt(i);
+                            i--;
                             soundbank.PlayCue("Kill");
                         }
                         else

@@ -57,7 +57,7 @@ namespace ZombiePixels4
         public override void Initialize()
         {
             aliveDamage = true;
-            origin = new Vector2(tex.Width, tex.Height) / 2;
+            origin = new Vector2(tex.Width / 2, tex.Height) / 2;
             position -= new Vector2(tex.Width / 2, tex.Height) / 2;
             rect = new Rectangle(0, 0, tex.Width / 2, tex.Height);
             if (speed > 0)

@@ -87,9 +87,9 @@ namespace ZombiePixels4
 
             if (newDirection < 45 || newDirection > 315)
                 return 3; //face right
-            else if (newDirection > 45 && newDirection < 135)
+            else if (newDirection >= 45 && newDirection < 135)
                 return 1; //face down
-            else if (newDirection > 135 && newDirection < 225)
+            else if (newDirection >= 135 && newDirection < 225)
                 return 0; //face left
             else
                 return 2; //face up

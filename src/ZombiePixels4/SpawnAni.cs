@@ -27,7 +27,7 @@ namespace ZombiePixels4
 
             if (timer > maxTime)
             {
-                timer++;
+                timer = 0;
 
                 rect.X += 128;
 

@@ -135,9 +135,9 @@ namespace ZombiePixels4
 
             if (tmp < 45 || tmp > 315)
                 return 3;
-            else if (tmp > 45 && tmp < 135)
+            else if (tmp >= 45 && tmp < 135)
                 return 1;
-            else if (tmp > 135 && tmp < 225)
+            else if (tmp >= 135 && tmp < 225)
                 return 0;
             else
                 return 2;
