@@ -218,7 +218,7 @@ namespace Sample {
                     }
                     if (this.direction == 0) {
                         this.pRect.Y -= 2;
-                        if (this.move == 25) {
+                        if (this.move == 0) {
                             if (rightFoot)
                                 this.charTex = this.texs[21];
                             else
@@ -226,7 +226,7 @@ namespace Sample {
                         }
                     } else if (this.direction == 1) {
                         this.pRect.X += 2;
-                        if (this.move == 25) {
+                        if (this.move == 0) {
                             if (rightFoot)
                                 this.charTex = this.texs[18];
                             else
@@ -234,7 +234,7 @@ namespace Sample {
                         }
                     } else if (this.direction == 2) {
                         this.pRect.Y += 2;
-                        if (this.move == 25) {
+                        if (this.move == 0) {
                             if (rightFoot)
                                 this.charTex = this.texs[15];
                             else
@@ -242,7 +242,7 @@ namespace Sample {
                         }
                     } else if (this.direction == 3) {
                         this.pRect.X -= 2;
-                        if (this.move == 25) {
+                        if (this.move == 0) {
                             if (rightFoot)
                                 this.charTex = this.texs[24];
                             else
@@ -442,8 +442,8 @@ namespace Sample {
                     }
                 } else if (battleNum == 2) {//run
                     if (area.Equals("map")&&!lastBattle) {
-                        MediaPlayer.Play(gameSong);
                         if (rndGen.Next(100) > 20) {
+                            MediaPlayer.Play(gameSong);
                             this.battleNum = 0;
                             this.inBattle = false;
                         } else {

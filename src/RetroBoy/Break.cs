@@ -69,6 +69,7 @@ namespace Sample
                 endtimer++;
                 if (endtimer > 100 && ball.Rect.Y > 250)
                 {
+                    endtimer = 0;
                     for (int c = 0; c < 10; c++)
                     {
                         bricks.Add(new Bricks(texs[2], new Vector2(c * 25 + 75, 75), new Color(82, 86, 27)));

@@ -47,6 +47,7 @@ namespace Sample
         {
             opening = true;
             num = 0;
+            icon.SetNum(num);
         }
 
         public void Close()

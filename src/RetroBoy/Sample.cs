@@ -176,7 +176,7 @@ namespace Sample
         public void ExplodeSelf(Vector2 pos)
         {
             alive = true;
-            this.pos = pos;
+            this.pos = new Vector2(pos.X - tex.Width / 2, pos.Y - tex.Height / 2);
         }
         public void Draw(SpriteBatch sb)
         {
@@ -358,6 +358,7 @@ namespace Sample
                         {
                             soundBank.PlayCue("Die");
                             isTitle = true;
+                            gameOver = true;
                             if (score > highScore) highScore = score;
                         }
                     }
@@ -367,6 +368,7 @@ namespace Sample
                         {
                             soundBank.PlayCue("Die");
                             isTitle = true;
+                            gameOver = true;
                             if (score > highScore) highScore = score;
                         }
                     }
@@ -411,6 +413,7 @@ namespace Sample
                             food = new Food(texs[2], new Vector2(208, 160));
                             prevpad = GamePad.GetState(playerIndex);
                             isTitle = false;
+                            gameOver = false;
                             score = 0;
                             head.Velocity = new Vector2(0, -16);
                         }

@@ -170,7 +170,7 @@ namespace Sample
                 else if (ball.Rect.Y + ball.Rect.Height / 2 - (paddle.Rect.Y + paddle.Rect.Height * 0.5) > 0)
                     yAxis = 4;
 
-                ball.Velocity = new Vector2(-(ball.Velocity.X + 0.1f), yAxis);
+                ball.Velocity = new Vector2(-(ball.Velocity.X - 0.1f), yAxis);
                 ball.Update();
                 soundBank.PlayCue("Bounce");
             }
